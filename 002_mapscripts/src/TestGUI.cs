@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class TestGUI : MonoBehaviour
+{
+    int first;
+	// Use this for initialization
+	void Start ()
+    {
+		
+	}
+
+}
