@@ -25,7 +25,7 @@ public class SoundHandler : MonoBehaviour
 	/// <summary>
 	/// Plays at whatever volume was last set.
 	/// </summary>
-	public void ButtonClickSound(int indexNumber)
+	public void ButtonClickSound(int indexNumber = 0)
 	{
 		audioSource.clip = listOfSfx [indexNumber];
 		audioSource.Play ();

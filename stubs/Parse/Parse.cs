@@ -1,0 +1,4 @@
+// Stand-in for the Parse SDK: the scripts only import its namespace and call none of it.
+namespace Parse
+{
+}

@@ -1,0 +1,309 @@
+// Stand-in for Unity's built-in components and assets: cameras with a fixed orthographic view,
+// renderers, materials, sprites, animators, audio sources and skyboxes that hold the values set on
+// them, and 2D physics (velocity, gravity, forces). A renderer draws nothing. Not Unity's code.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+
+    public class Camera : Behaviour
+    {
+        public float orthographicSize = 5f;
+        public float fieldOfView = 60f;
+        public bool orthographic = true;
+        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
+        public Color backgroundColor = Color.black;
+        public float depth;
+        public int cullingMask = -1;
+        public float nearClipPlane = 0.3f, farClipPlane = 1000f;
+
+        public static Camera main
+        {
+            get
+            {
+                return Engine.AllInHierarchyOrder().Where(g => g.activeInHierarchy && g.tag == "MainCamera")
+                    .Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
+            }
+        }
+        public static Camera current { get { return main; } }
+        public static Camera[] allCameras
+        {
+            get { return Engine.AllInHierarchyOrder().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Camera>()).Where(c => c.enabled).ToArray(); }
+        }
+        public float aspect { get { return (float)Screen.width / Screen.height; } }
+
+        /// <summary>World units to 0..1 across the view: the camera's position is the centre, the
+        /// view 2 × orthographicSize high.</summary>
+        public Vector3 WorldToViewportPoint(Vector3 p)
+        {
+            Vector3 c = transform.position;
+            float h = 2f * orthographicSize, w = h * aspect;
+            return new Vector3((p.x - c.x) / w + 0.5f, (p.y - c.y) / h + 0.5f, p.z - c.z);
+        }
+        public Vector3 ViewportToWorldPoint(Vector3 v)
+        {
+            Vector3 c = transform.position;
+            float h = 2f * orthographicSize, w = h * aspect;
+            return new Vector3(c.x + (v.x - 0.5f) * w, c.y + (v.y - 0.5f) * h, c.z + v.z);
+        }
+        public Vector3 WorldToScreenPoint(Vector3 p)
+        {
+            Vector3 v = WorldToViewportPoint(p);
+            return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
+        }
+        public Vector3 ScreenToWorldPoint(Vector3 s) { return ViewportToWorldPoint(new Vector3(s.x / Screen.width, s.y / Screen.height, s.z)); }
+        public Vector3 ScreenToViewportPoint(Vector3 s) { return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z); }
+    }
+
+    public class Shader : Object
+    {
+        public static Shader Find(string name) { return new Shader { name = name }; }
+    }
+
+    public class Texture : Object
+    {
+        public int width = 1, height = 1;
+    }
+
+    public class Texture2D : Texture
+    {
+        /// <summary>A one-pixel white PNG: the blank placeholder for art and screen captures.</summary>
+        public static readonly byte[] BlankPng = Convert.FromBase64String(
+            "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8/5+hHgAHggJ/PchI7wAAAABJRU5ErkJggg==");
+        public Texture2D() { }
+        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        public byte[] EncodeToPNG() { return BlankPng; }
+        public bool LoadImage(byte[] data) { return data != null; }
+        public void Apply() { }
+    }
+
+    public class Sprite : Object
+    {
+        public Texture2D texture = new Texture2D();
+        public Rect rect = new Rect(0, 0, 1, 1);
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture, rect = rect, name = texture?.name }; }
+    }
+
+    public class Material : Object
+    {
+        readonly Dictionary<string, object> properties = new Dictionary<string, object>();
+        public Shader shader;
+        public Color color = Color.white;
+        public Texture mainTexture;
+        public Vector2 mainTextureOffset;
+        public Material() { }
+        public Material(Material source)
+        {
+            name = source.name; shader = source.shader; color = source.color; mainTexture = source.mainTexture; mainTextureOffset = source.mainTextureOffset;
+            foreach (var p in source.properties) properties[p.Key] = p.Value;
+        }
+        public Material(Shader shader) { this.shader = shader; }
+        public void SetColor(string property, Color value) { if (property == "_Color") color = value; properties[property] = value; }
+        public Color GetColor(string property) { return property == "_Color" ? color : properties.TryGetValue(property, out object v) ? (Color)v : Color.white; }
+        public void SetFloat(string property, float value) { properties[property] = value; }
+        public float GetFloat(string property) { return properties.TryGetValue(property, out object v) ? (float)v : 0f; }
+        public void SetTexture(string property, Texture t) { if (property == "_MainTex") mainTexture = t; properties[property] = t; }
+        public void SetTextureOffset(string property, Vector2 offset) { if (property == "_MainTex") mainTextureOffset = offset; properties[property + "_ST"] = offset; }
+        public Vector2 GetTextureOffset(string property) { return property == "_MainTex" ? mainTextureOffset : properties.TryGetValue(property + "_ST", out object v) ? (Vector2)v : Vector2.zero; }
+    }
+
+    public class Renderer : Component
+    {
+        public bool enabled = true;
+        public int sortingOrder;
+        public string sortingLayerName = "Default";
+        internal Material sharedMaterialValue = new Material();
+        bool ownMaterial;
+        /// <summary>Reading material gives the renderer its own copy, as Unity does.</summary>
+        public Material material
+        {
+            get
+            {
+                if (!ownMaterial) { sharedMaterialValue = sharedMaterialValue == null ? new Material() : new Material(sharedMaterialValue); ownMaterial = true; }
+                return sharedMaterialValue;
+            }
+            set { sharedMaterialValue = value; ownMaterial = true; }
+        }
+        public Material sharedMaterial { get { return sharedMaterialValue; } set { sharedMaterialValue = value; ownMaterial = false; } }
+        public Material[] materials { get { return new[] { material }; } set { material = value.FirstOrDefault(); } }
+        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
+    }
+    public class SpriteRenderer : Renderer
+    {
+        public Sprite sprite;
+        public Color color = Color.white;
+        public bool flipX, flipY;
+    }
+    public class MeshRenderer : Renderer { }
+    public class SkinnedMeshRenderer : Renderer { }
+    public class LineRenderer : Renderer { }
+
+    public class Animator : Behaviour
+    {
+        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        public float speed = 1f;
+        public string lastTrigger;
+        public void SetBool(string name, bool value) { parameters[name] = value; }
+        public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && (bool)v; }
+        public void SetInteger(string name, int value) { parameters[name] = value; }
+        public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) ? (int)v : 0; }
+        public void SetFloat(string name, float value) { parameters[name] = value; }
+        public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) ? (float)v : 0f; }
+        public void SetTrigger(string name) { parameters[name] = "trigger"; lastTrigger = name; }
+        public void ResetTrigger(string name) { parameters.Remove(name); }
+        public void Play(string state) { lastTrigger = state; }
+        /// <summary>The parameters as set, for the player's `show`.</summary>
+        public IReadOnlyDictionary<string, object> Parameters { get { return parameters; } }
+    }
+
+    public class Animation : Behaviour
+    {
+        public bool isPlaying;
+        public string playing;
+        public bool Play() { isPlaying = true; return true; }
+        public bool Play(string clip) { playing = clip; isPlaying = true; return true; }
+        public void Stop() { isPlaying = false; }
+    }
+
+    public class AudioClip : Object
+    {
+        public float length = 1f;
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public float volume = 1f;
+        public float pitch = 1f;
+        public bool mute, loop, playOnAwake = true;
+        public bool isPlaying { get; private set; }
+        public float time;
+        public void Play() { isPlaying = true; }
+        public void Play(ulong delay) { isPlaying = true; }
+        public void PlayOneShot(AudioClip c) { clip = c; isPlaying = true; }
+        public void PlayOneShot(AudioClip c, float volumeScale) { PlayOneShot(c); }
+        public void Stop() { isPlaying = false; }
+        public void Pause() { isPlaying = false; }
+        public void UnPause() { isPlaying = true; }
+    }
+
+    public class Light : Behaviour
+    {
+        public Color color = Color.white;
+        public float intensity = 1f;
+    }
+
+    public class Skybox : Behaviour
+    {
+        public Material material;
+    }
+
+    public static class RenderSettings
+    {
+        public static Material skybox;
+        public static Color ambientLight = Color.gray;
+    }
+
+    public class CanvasGroup : Behaviour
+    {
+        public float alpha = 1f;
+        public bool interactable = true;
+        public bool blocksRaycasts = true;
+    }
+
+    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
+    public class Canvas : Behaviour
+    {
+        public RenderMode renderMode;
+        public Camera worldCamera;
+        public int sortingOrder;
+    }
+
+    public enum ForceMode2D { Force, Impulse }
+    public enum RigidbodyType2D { Dynamic, Kinematic, Static }
+
+    public class Rigidbody2D : Component
+    {
+        public Vector2 velocity;
+        public float gravityScale = 1f;
+        public float mass = 1f;
+        public float angularVelocity;
+        public bool isKinematic;
+        public bool simulated = true;
+        public bool freezeRotation;
+        public Vector2 position { get { return transform.position; } set { transform.position = new Vector3(value.x, value.y, transform.position.z); } }
+        public void AddForce(Vector2 force) { AddForce(force, ForceMode2D.Force); }
+        public void AddForce(Vector2 force, ForceMode2D mode)
+        {
+            velocity += mode == ForceMode2D.Impulse ? force / mass : force / mass * Time.fixedDeltaTime;
+        }
+        public void MovePosition(Vector2 p) { position = p; }
+        public void Sleep() { velocity = Vector2.zero; }
+        public void WakeUp() { }
+    }
+
+    public static class Physics2D
+    {
+        public static Vector2 gravity = new Vector2(0f, -9.81f);
+
+        /// <summary>A body that is not kinematic gains gravity and moves by its velocity.</summary>
+        internal static void Step()
+        {
+            float dt = Time.deltaTime;
+            foreach (GameObject g in Engine.AllInHierarchyOrder().Where(g => g.activeInHierarchy).ToList())
+                foreach (Rigidbody2D rb in g.GetComponents<Rigidbody2D>())
+                {
+                    if (rb.isKinematic || !rb.simulated) continue;
+                    rb.velocity += gravity * rb.gravityScale * dt;
+                    rb.transform.position += (Vector3)(rb.velocity * dt);
+                }
+        }
+
+        /// <summary>The player's `contact`: A and B touch; both get their trigger or collision message.</summary>
+        public static void Contact(GameObject a, GameObject b)
+        {
+            Collider2D ca = a.GetComponent<Collider2D>(), cb = b.GetComponent<Collider2D>();
+            bool trigger = (ca != null && ca.isTrigger) || (cb != null && cb.isTrigger);
+            Send(a, b, cb, trigger);
+            Send(b, a, ca, trigger);
+        }
+
+        static void Send(GameObject to, GameObject other, Collider2D otherCollider, bool trigger)
+        {
+            if (to.destroyed || !to.activeInHierarchy) return;
+            if (otherCollider == null) otherCollider = other.GetComponent<Collider2D>() ?? other.AddComponent<BoxCollider2D>();
+            object arg = trigger ? otherCollider : (object)new Collision2D { collider = otherCollider };
+            foreach (MonoBehaviour mb in to.GetComponents<MonoBehaviour>())
+                if (mb.enabled) Engine.Call(mb, trigger ? "OnTriggerEnter2D" : "OnCollisionEnter2D", arg);
+        }
+    }
+
+    public class Collider2D : Behaviour
+    {
+        public bool isTrigger;
+        public Rigidbody2D attachedRigidbody { get { return GetComponent<Rigidbody2D>(); } }
+    }
+    public class BoxCollider2D : Collider2D { public Vector2 size = Vector2.one; }
+    public class CircleCollider2D : Collider2D { public float radius = 0.5f; }
+    public class PolygonCollider2D : Collider2D { }
+    public class EdgeCollider2D : Collider2D { }
+    public class Collider : Behaviour { public bool isTrigger; }
+    public class BoxCollider : Collider { }
+
+    public class Collision
+    {
+        public Collider collider;
+        public GameObject gameObject { get { return collider?.gameObject; } }
+    }
+
+    public class Collision2D
+    {
+        public Collider2D collider;
+        public GameObject gameObject { get { return collider?.gameObject; } }
+        public Transform transform { get { return collider?.transform; } }
+        public Rigidbody2D rigidbody { get { return collider?.attachedRigidbody; } }
+    }
+}

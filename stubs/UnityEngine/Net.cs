@@ -1,0 +1,157 @@
+// Stand-in for Unity's WWW, WWWForm, Ping, JsonUtility and the Android bridge (AndroidJavaClass,
+// AndroidJavaObject). WWW makes real HTTP requests; Ping really pings, at the address the player's
+// setting maps it to; the Android bridge calls the C# stand-ins of the Java classes, found by their
+// Java names ([JavaClass]). Not Unity's code.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Reflection;
+using System.Text;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+    public sealed class WWWForm
+    {
+        internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
+        public void AddField(string name, string value) { fields.Add(new KeyValuePair<string, string>(name, value ?? "")); }
+        public void AddField(string name, int value) { AddField(name, value.ToString()); }
+        public byte[] data { get { return new FormUrlEncodedContent(fields).ReadAsByteArrayAsync().Result; } }
+    }
+
+    public sealed class WWW : IDisposable
+    {
+        static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(20) };
+        readonly Task task;
+        public string url { get; private set; }
+        public bool isDone { get { return task.IsCompleted; } }
+        public string text { get; private set; } = "";
+        public byte[] bytes { get; private set; } = new byte[0];
+        public string error { get; private set; }
+        public float progress { get { return isDone ? 1f : 0f; } }
+
+        public WWW(string url) : this(url, (WWWForm)null) { }
+        public WWW(string url, WWWForm form)
+        {
+            this.url = url;
+            task = Task.Run(async () =>
+            {
+                try
+                {
+                    HttpResponseMessage r = form == null ? await client.GetAsync(url)
+                        : await client.PostAsync(url, new FormUrlEncodedContent(form.fields));
+                    bytes = await r.Content.ReadAsByteArrayAsync();
+                    text = Encoding.UTF8.GetString(bytes);
+                    if (!r.IsSuccessStatusCode) error = (int)r.StatusCode + " " + r.ReasonPhrase;
+                }
+                catch (Exception e) { error = e.Message; }
+            });
+        }
+        /// <summary>Blocks until the answer is in (used by the player between frames).</summary>
+        public void Wait() { task.Wait(); }
+        public void Dispose() { }
+        public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
+    }
+
+    public sealed class Ping
+    {
+        /// <summary>The player's setting: an address the scripts name, pinged at another (this machine).</summary>
+        public static readonly Dictionary<string, string> AddressMap = new Dictionary<string, string>();
+        readonly Task<long> task;
+        public string ip { get; private set; }
+        public bool isDone { get { return task.IsCompleted; } }
+        public int time { get { return isDone ? (int)task.Result : -1; } }
+
+        public Ping(string address)
+        {
+            ip = address;
+            string target = AddressMap.TryGetValue(address, out string mapped) ? mapped : address;
+            task = Task.Run(() =>
+            {
+                try
+                {
+                    using (var p = new System.Net.NetworkInformation.Ping())
+                    {
+                        var reply = p.Send(target, 2000);
+                        return reply.Status == System.Net.NetworkInformation.IPStatus.Success ? reply.RoundtripTime : -1L;
+                    }
+                }
+                catch (Exception) { return -1L; }
+            });
+        }
+        public void DestroyPing() { }
+    }
+
+    public static class JsonUtility
+    {
+        static readonly System.Text.Json.JsonSerializerOptions options = new System.Text.Json.JsonSerializerOptions { IncludeFields = true };
+        public static string ToJson(object obj) { return System.Text.Json.JsonSerializer.Serialize(obj, obj.GetType(), options); }
+        public static T FromJson<T>(string json) { return System.Text.Json.JsonSerializer.Deserialize<T>(json, options); }
+    }
+
+    /// <summary>Names the Java class that a C# stand-in in stubs/ plays.</summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class JavaClassAttribute : Attribute
+    {
+        public readonly string Name;
+        public JavaClassAttribute(string name) { Name = name; }
+    }
+
+    public class AndroidJavaObject : IDisposable
+    {
+        protected readonly Type type;
+        internal readonly object instance;
+        internal AndroidJavaObject(Type type, object instance) { this.type = type; this.instance = instance; }
+        public AndroidJavaObject(string className, params object[] args)
+        {
+            type = FindClass(className);
+            instance = Activator.CreateInstance(type, args.Select(Unwrap).ToArray());
+        }
+
+        protected static Type FindClass(string className)
+        {
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type[] types;
+                try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+                foreach (Type t in types)
+                    if (t.GetCustomAttribute<JavaClassAttribute>()?.Name == className) return t;
+            }
+            throw new Exception("java.lang.ClassNotFoundException: " + className);
+        }
+        static object Unwrap(object arg) { return arg is AndroidJavaObject o ? o.instance : arg; }
+        static object Wrap<T>(object value)
+        {
+            if (typeof(AndroidJavaObject).IsAssignableFrom(typeof(T))) return value == null ? null : new AndroidJavaObject(value.GetType(), value);
+            return value;
+        }
+        protected static T Invoke<T>(Type type, object target, string method, object[] args)
+        {
+            object[] plain = args.Select(Unwrap).ToArray();
+            BindingFlags flags = BindingFlags.Public | (target == null ? BindingFlags.Static : BindingFlags.Instance);
+            MethodInfo m = type.GetMethods(flags).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == plain.Length)
+                ?? throw new Exception("java.lang.NoSuchMethodError: " + method);
+            return (T)Wrap<T>(m.Invoke(target, plain));
+        }
+        protected static T Read<T>(Type type, object target, string field)
+        {
+            BindingFlags flags = BindingFlags.Public | (target == null ? BindingFlags.Static : BindingFlags.Instance);
+            object value = type.GetField(field, flags)?.GetValue(target) ?? type.GetProperty(field, flags)?.GetValue(target);
+            return (T)Wrap<T>(value);
+        }
+
+        public T Call<T>(string method, params object[] args) { return Invoke<T>(type, instance, method, args); }
+        public void Call(string method, params object[] args) { Invoke<object>(type, instance, method, args); }
+        public T Get<T>(string field) { return Read<T>(type, instance, field); }
+        public T CallStatic<T>(string method, params object[] args) { return Invoke<T>(type, null, method, args); }
+        public void CallStatic(string method, params object[] args) { Invoke<object>(type, null, method, args); }
+        public T GetStatic<T>(string field) { return Read<T>(type, null, field); }
+        public void Dispose() { }
+    }
+
+    public class AndroidJavaClass : AndroidJavaObject
+    {
+        public AndroidJavaClass(string className) : base(FindClass(className), null) { }
+    }
+}

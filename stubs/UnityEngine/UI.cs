@@ -1,0 +1,209 @@
+// Stand-in for Unity's UI (UnityEngine.UI) and EventSystems: the widgets hold what is set on them
+// (texts, sprites, colours, interactable), Button.onClick runs its listeners, and the pointer
+// handler interfaces are what the player's drag, press and release call. Not Unity's code.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public class UnityEvent
+    {
+        readonly List<Action> listeners = new List<Action>();
+        public void AddListener(Action a) { listeners.Add(a); }
+        public void RemoveListener(Action a) { listeners.Remove(a); }
+        public void RemoveAllListeners() { listeners.Clear(); }
+        public void Invoke() { foreach (Action a in listeners.ToArray()) a(); }
+    }
+    public class UnityEvent<T>
+    {
+        readonly List<Action<T>> listeners = new List<Action<T>>();
+        public void AddListener(Action<T> a) { listeners.Add(a); }
+        public void RemoveAllListeners() { listeners.Clear(); }
+        public void Invoke(T value) { foreach (Action<T> a in listeners.ToArray()) a(value); }
+    }
+    public delegate void UnityAction();
+}
+
+namespace UnityEngine
+{
+    public static class RectTransformUtility
+    {
+        /// <summary>On an overlay canvas a screen point is the world point on the rectangle's plane.</summary>
+        public static bool ScreenPointToWorldPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector3 worldPoint)
+        {
+            worldPoint = new Vector3(screenPoint.x, screenPoint.y, rect != null ? rect.position.z : 0f);
+            return rect != null;
+        }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    using UnityEngine.Events;
+
+    public class UIBehaviour : MonoBehaviour { }
+
+    public class Graphic : UIBehaviour
+    {
+        public Color color = Color.white;
+        public bool raycastTarget = true;
+        public Material material;
+        public RectTransform rectTransform { get { return transform as RectTransform; } }
+        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { color.a = alpha; }
+    }
+    public class MaskableGraphic : Graphic { }
+
+    public class Text : MaskableGraphic
+    {
+        public string text = "";
+        public int fontSize = 14;
+        public Font font;
+    }
+    public class Font : Object { }
+
+    public class Image : MaskableGraphic
+    {
+        public enum Type { Simple, Sliced, Tiled, Filled }
+        public Sprite sprite;
+        public Sprite overrideSprite;
+        public float fillAmount = 1f;
+        public Type type;
+        public bool preserveAspect;
+    }
+    public class RawImage : MaskableGraphic
+    {
+        public Texture texture;
+    }
+
+    public class Selectable : UIBehaviour
+    {
+        public bool interactable = true;
+        public Graphic targetGraphic;
+        public Image image { get { return targetGraphic as Image ?? GetComponent<Image>(); } }
+    }
+
+    public class Button : Selectable
+    {
+        public class ButtonClickedEvent : UnityEvent { }
+        public ButtonClickedEvent onClick = new ButtonClickedEvent();
+        /// <summary>A click: runs the listeners when the button can be pressed.</summary>
+        public void Press() { if (interactable && isActiveAndEnabled) onClick.Invoke(); }
+    }
+
+    public class Toggle : Selectable
+    {
+        public bool isOn;
+        public UnityEvent<bool> onValueChanged = new UnityEvent<bool>();
+    }
+
+    public class Slider : Selectable
+    {
+        public float value, minValue, maxValue = 1f;
+        public UnityEvent<float> onValueChanged = new UnityEvent<float>();
+    }
+
+    public class InputField : Selectable
+    {
+        public enum ContentType { Standard, Password, EmailAddress, IntegerNumber }
+        string textValue = "";
+        public Text textComponent;
+        public Graphic placeholder;
+        public ContentType contentType;
+        public int characterLimit;
+        public UnityEvent<string> onValueChanged = new UnityEvent<string>();
+        public UnityEvent<string> onEndEdit = new UnityEvent<string>();
+        public string text
+        {
+            get { return textValue; }
+            set { textValue = value ?? ""; if (textComponent != null) textComponent.text = textValue; onValueChanged.Invoke(textValue); }
+        }
+        public bool isFocused { get { return false; } }
+        public void ActivateInputField() { }
+    }
+
+    public class ScrollRect : UIBehaviour
+    {
+        public RectTransform content;
+        public bool horizontal = true, vertical = true;
+        public Vector2 normalizedPosition;
+    }
+
+    public class LayoutElement : UIBehaviour
+    {
+        public bool ignoreLayout;
+        public float minWidth = -1, minHeight = -1, preferredWidth = -1, preferredHeight = -1, flexibleWidth = -1, flexibleHeight = -1;
+    }
+    public class HorizontalLayoutGroup : UIBehaviour { }
+    public class VerticalLayoutGroup : UIBehaviour { }
+    public class GridLayoutGroup : UIBehaviour { }
+    public class ContentSizeFitter : UIBehaviour { }
+    public class Mask : UIBehaviour { }
+    public class CanvasScaler : UIBehaviour { }
+    public class GraphicRaycaster : UIBehaviour { }
+}
+
+namespace UnityEngine.EventSystems
+{
+    public class BaseEventData
+    {
+        public GameObject selectedObject;
+    }
+
+    public enum PointerInputButton { Left, Right, Middle }
+
+    public class PointerEventData : BaseEventData
+    {
+        public enum InputButton { Left, Right, Middle }
+        public PointerEventData(EventSystem eventSystem) { }
+        public Vector2 position;
+        public Vector2 delta;
+        public Vector2 pressPosition;
+        public GameObject pointerDrag;
+        public GameObject pointerPress;
+        public GameObject pointerEnter;
+        public int clickCount = 1;
+        public int pointerId;
+        public InputButton button;
+        public bool dragging;
+        public Camera pressEventCamera;
+        public Camera enterEventCamera;
+    }
+
+    public class EventSystem : MonoBehaviour
+    {
+        public static EventSystem current;
+        public GameObject currentSelectedGameObject;
+        public void SetSelectedGameObject(GameObject go) { currentSelectedGameObject = go; }
+        public bool IsPointerOverGameObject() { return false; }
+    }
+
+    public interface IEventSystemHandler { }
+    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
+    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
+    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
+    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
+    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
+    public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
+    public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
+    public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
+    public interface IDropHandler : IEventSystemHandler { void OnDrop(PointerEventData eventData); }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    /// <summary>Only imported by the scripts; the scene calls they make go through Application.</summary>
+    public static class SceneManager
+    {
+        public static void LoadScene(string name) { Application.LoadLevel(name); }
+        public static void LoadScene(int index) { Application.LoadLevel(index); }
+    }
+}
+
+namespace UnityEngine.CrossPlatformInput
+{
+    /// <summary>Only imported by the scripts.</summary>
+    public static class CrossPlatformInputManager
+    {
+        public static float GetAxis(string name) { return Input.GetAxis(name); }
+    }
+}
