@@ -41,6 +41,14 @@ namespace UnityEngine
             foreach (Transform c in go.transform.children.ToArray())
                 foreach (GameObject g in Subtree(c.gameObject)) yield return g;
         }
+        /// <summary>The object and the descendants whose own active flags are on.</summary>
+        static IEnumerable<GameObject> ActiveSubtree(GameObject go)
+        {
+            yield return go;
+            foreach (Transform c in go.transform.children.ToArray())
+                if (c.gameObject.activeSelfFlag)
+                    foreach (GameObject g in ActiveSubtree(c.gameObject)) yield return g;
+        }
         public static IEnumerable<GameObject> AllInHierarchyOrder()
         {
             foreach (GameObject r in Roots())
@@ -145,9 +153,8 @@ namespace UnityEngine
             if (go.isPrefab || building > 0) return;
             bool now = go.activeInHierarchy;
             if (wasActive == now) return;
-            foreach (GameObject g in Subtree(go).ToList())
+            foreach (GameObject g in ActiveSubtree(go).ToList())
             {
-                if (g != go && !g.activeSelfFlag) continue;
                 foreach (MonoBehaviour mb in g.components.OfType<MonoBehaviour>().ToList())
                 {
                     if (now) Wake(mb);
