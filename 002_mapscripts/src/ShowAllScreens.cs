@@ -436,7 +436,7 @@ public class ShowAllScreens : MonoBehaviour {
 			
 		KubeGameManager.isPressedHomeInkube = false;
 		
-		EmailLogin.currentUserId = PlayerPrefs.GetString ("UserId");
+		EmailLogin.currentUserId = PlayerPrefs.GetString ("UserId", "0");
 		EmailLogin.childID = PlayerPrefs.GetString ("isAapQuitAsChild");
 		EmailLogin.loginType = PlayerPrefs.GetString ("loginType");
 		
