@@ -5,11 +5,13 @@ using UnityEngine.EventSystems;
 public class ScanSingleModelScanButton : MonoBehaviour
 {
     /// <summary>
-    /// Static, so a value would outlive scene loads.
+    /// Static, so the picked name outlives scene loads.
     /// </summary>
     public static string scanObjectName; 
 
     public void ScanModelSelected()
     {
+        scanObjectName = transform.name;
+        ShowAllScreens.instance.InstiatePerTracker(scanObjectName);
     }
 }

@@ -664,6 +664,7 @@ public void PressMenuOnScanGame()
 			int objectsInBoxes =Resources.LoadAll ("KubeGame/" + boxSelected + "/").Length;
 			
 			int boxIndex = boxNames.IndexOf (boxSelected);
+			trackers = GameObject.FindGameObjectWithTag ("Trackers").GetComponentsInChildren<Transform> ();
 			for (int i = 0; i < objectsInBoxes; i++) {
 				Debug.Log (namesOfShapes[i]);
 				
@@ -682,7 +683,7 @@ public void PressMenuOnScanGame()
 
 		}
 		/// <summary>
-		/// trackers must be assigned before this is called.
+		/// trackers is assigned by ScreenListOfAvailableModels: the targets' parent, then its targets.
 		/// </summary>
 		public void InstiatePerTracker(string trackerName){
 

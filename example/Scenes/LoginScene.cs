@@ -40,6 +40,13 @@ namespace KubePlayer
         static void Build()
         {
             Kit.Camera();
+            Context ctx = Base();
+            foreach (Action<Context> part in Parts) part(ctx);
+        }
+
+        /// <summary>The sound handler, the screens and ShowAllScreens; the scan scene's menu shows them too.</summary>
+        public static Context Base()
+        {
             GameObject sound = Kit.Obj("SoundHandler");
             Kit.Add<SoundHandler>(sound, "audioSource", sound.AddComponent<AudioSource>(),
                 "listOfSfx", new[] { Kit.Clip("Sounds/ButtonClick") });
@@ -80,8 +87,7 @@ namespace KubePlayer
                 "LoginWithFbButton", facebook, "LoginWithGoogleButton", google, "listKubeBoxButtons", boxes,
                 "lockImage1", locks[0], "lockImage2", locks[1], "lockImage3", locks[2], "lockImage4", locks[3], "lockImage5", locks[4],
                 "homeButton", home, "logoutScanGameMainScreen", logout);
-
-            foreach (Action<Context> part in Parts) part(ctx);
+            return ctx;
         }
     }
 }
