@@ -128,7 +128,9 @@ namespace KubePlayer
                     Touch(w);
                     break;
                 case "drag":
-                    Drag(Find(w[1]), new Vector2(F(w[2]), F(w[3])));
+                    // Of two objects with one name (a map piece and its target), the one that can be dragged.
+                    Drag(Engine.AllInHierarchyOrder().FirstOrDefault(g => g.name == w[1] && g.activeInHierarchy && g.GetComponent<IDragHandler>() != null)
+                        ?? Find(w[1]), new Vector2(F(w[2]), F(w[3])));
                     break;
                 case "press":
                     Pointer(Find(w[1]), true);
@@ -180,15 +182,21 @@ namespace KubePlayer
             Input.QueueTouches(touches);
         }
 
-        /// <summary>Drag handlers in order: begin, drag to the point, end; the pointer follows.</summary>
+        /// <summary>Drag handlers in order: begin, drag to the point, end; the pointer follows, over the
+        /// surface the object lies on. Without handlers, an EventTrigger's public methods of those names
+        /// (the begin one before the pointer moves).</summary>
         static void Drag(GameObject go, Vector2 to)
         {
             var data = new PointerEventData(null) { position = to, pointerDrag = go, pressPosition = Input.mousePosition, dragging = true };
+            data.pointerEnter = go.transform.parent != null ? go.transform.parent.gameObject : go;
             data.delta = to - (Vector2)Input.mousePosition;
+            bool trigger = go.GetComponent<IDragHandler>() == null;
+            if (trigger) go.SendMessage("OnBeginDrag", SendMessageOptions.DontRequireReceiver);
             Input.mousePosition = to;
             foreach (var h in go.GetComponents<IBeginDragHandler>()) h.OnBeginDrag(data);
             foreach (var h in go.GetComponents<IDragHandler>()) h.OnDrag(data);
             foreach (var h in go.GetComponents<IEndDragHandler>()) h.OnEndDrag(data);
+            if (trigger) foreach (string m in new[] { "OnDrag", "OnEndDrag" }) go.SendMessage(m, SendMessageOptions.DontRequireReceiver);
         }
 
         static void Pointer(GameObject go, bool down)
