@@ -60,7 +60,8 @@ namespace UnityEngine
         public static readonly Dictionary<string, string> AddressMap = new Dictionary<string, string>();
         readonly Task<long> task;
         public string ip { get; private set; }
-        public bool isDone { get { return task.IsCompleted; } }
+        /// <summary>Waits for the answer (frames outrun real time); done only once a reply came, as in Unity.</summary>
+        public bool isDone { get { return task.Result >= 0; } }
         public int time { get { return isDone ? (int)task.Result : -1; } }
 
         public Ping(string address)
