@@ -19,7 +19,8 @@ namespace UnityEngine
 
         public int GetInstanceID() { return id; }
 
-        static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
+        /// <summary>A component made with new, on no object, is null as in Unity.</summary>
+        static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed || o is Component c && c.gameObjectRef == null; }
 
         public static bool operator ==(Object a, Object b)
         {
