@@ -259,7 +259,7 @@ namespace UnityEngine
             if (w is WaitForSeconds ws) return Time.time + 1e-4f < c.resumeAt;
             if (w is AsyncOperation op) return !op.isDone;
             if (w is Coroutine inner) return !inner.done;
-            if (w is WWW www) return !www.isDone;
+            if (w is WWW www) { www.Wait(); return false; }
             if (w is CustomYieldInstruction cy) return cy.keepWaiting;
             return false;
         }

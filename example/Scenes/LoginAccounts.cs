@@ -1,0 +1,64 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace KubePlayer
+{
+    /// <summary>
+    /// LoginScene's account part: EmailLogin with the sign-up, log-in, forgot, reset, verification,
+    /// add-child, child profile and serial key screens' objects, and the parent panel of children.
+    /// Starts the account server stand-in (stubs/KubeServer) unless its port already answers.
+    /// </summary>
+    public static class LoginAccounts
+    {
+        static readonly string[] ChildFields = { "firstNameFieldText", "lastNameFieldText", "genderFieldText", "ageFieldText", "gradeFieldText", "schoolFieldText", "cityFieldText" };
+        static readonly string[] ChildNames = { "FirstName", "LastName", "Gender", "Age", "Grade", "School", "City" };
+
+        [Setup]
+        static void Register()
+        {
+            KubeServer.Server.Start(constants.Url_Server);
+            Resources.Register("Extra/ChildButton", () =>
+            {
+                GameObject button = Kit.Button("ChildButton", null, "Child").gameObject;
+                button.AddComponent<SelectChildInformation>();
+                return button;
+            });
+            LoginScene.Parts.Add(Build);
+        }
+
+        static object[] ChildForm(string prefix, GameObject screen)
+        {
+            return ChildFields.Zip(ChildNames, (f, n) => new object[] { f, Kit.Field(prefix + n, screen.transform) }).SelectMany(p => p).ToArray();
+        }
+
+        static void Build(LoginScene.Context ctx)
+        {
+            Transform canvas = ctx.Canvas.transform;
+            GameObject loading = Kit.Text("Loading", canvas, "Loading...", false).gameObject;
+            GameObject parentPanel = Kit.Ui("ParentPanel", canvas, false);
+
+            Kit.Add<AddChildInformation>(Kit.Obj("AddChildInfo", canvas), ChildForm("Add", ctx.Screen["AddChildInfoScreen"]));
+            Kit.Add<CustomizeExperienceForChild>(Kit.Obj("ChildProfile", canvas), ChildForm("Child", ctx.Screen["CustomizeExperienceforChild"]));
+
+            Transform verification = ctx.Screen["VerificationScreen"].transform;
+            Kit.Add<CheckVerificationCode>(verification.gameObject, "fieldValue", Kit.Field("VerificationField", verification),
+                "loading", loading, "verification_code", Kit.Ui("VerificationCode", verification));
+            verification.Find("VerificationCode").gameObject.AddComponent<UILabel>();
+
+            Transform serial = ctx.Screen["SerialKeyScreen"].transform;
+            SerialKeyMatching keys = Kit.Add<SerialKeyMatching>(serial.gameObject, "firstValue", Kit.Field("SerialKey", serial),
+                "NextButton", Kit.Button("NextButton", serial, "Next").gameObject);
+
+            Kit.Add<EmailLogin>(Kit.Obj("EmailLogin"),
+                "signUpEmail", Kit.Field("SignUpEmail", ctx.Screen["SignUpForParent"].transform),
+                "signUpPassword", Kit.Field("SignUpPassword", ctx.Screen["SignUpForParent"].transform),
+                "logInEmail", Kit.Field("LogInEmail", ctx.Screen["LogInWithEmailScreen"].transform),
+                "logInPassword", Kit.Field("LogInPassword", ctx.Screen["LogInWithEmailScreen"].transform),
+                "forgotEmail", Kit.Field("ForgotEmail", ctx.Screen["ForgotPasswordScreen"].transform),
+                "resetCode", Kit.Field("ResetCode", ctx.Screen["ResetPasswordScreen"].transform),
+                "resetPassword", Kit.Field("NewPassword", ctx.Screen["ResetPasswordScreen"].transform),
+                "loading", loading, "parentPanel", parentPanel, "serialKeyMatching", keys);
+        }
+    }
+}
