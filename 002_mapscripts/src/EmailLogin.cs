@@ -92,6 +92,7 @@ public class EmailLogin : MonoBehaviour {
 		ShowAllScreens.instance.checkWhichMapIsCompleted(answer.maps);
 		if (ShowAllScreens.isloginbychild && answer.children.Length > 0) {
 			// One button a child, named by the child's id, for SelectChildInformation.
+			parentPanel.SetActive(true);
 			foreach (Transform old in parentPanel.transform)
 				Destroy(old.gameObject);
 			foreach (ChildEntry child in answer.children) {
@@ -100,7 +101,6 @@ public class EmailLogin : MonoBehaviour {
 				button.name = child.id;
 				button.GetComponentInChildren<Text>().text = child.fName;
 			}
-			parentPanel.SetActive(true);
 		} else {
 			ShowAllScreens.instance.LogInWithEmailSuccessfull();
 		}
