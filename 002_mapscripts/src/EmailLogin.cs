@@ -70,10 +70,6 @@ public class EmailLogin : MonoBehaviour {
 
 	public void LogIn()
 	{
-		if (logInEmail.text == string.Empty || logInPassword.text == string.Empty) {
-			Message("All Field Are mandatory");
-			return;
-		}
 		StartCoroutine(Send("login", Form("email", logInEmail.text, "password", logInPassword.text), LoggedIn));
 	}
 

@@ -42,9 +42,10 @@ namespace KubePlayer
             Kit.Add<CustomizeExperienceForChild>(Kit.Obj("ChildProfile", canvas), ChildForm("Child", ctx.Screen["CustomizeExperienceforChild"]));
 
             Transform verification = ctx.Screen["VerificationScreen"].transform;
+            GameObject code = Kit.Ui("VerificationCode", verification);
+            code.AddComponent<UILabel>();
             Kit.Add<CheckVerificationCode>(verification.gameObject, "fieldValue", Kit.Field("VerificationField", verification),
-                "loading", loading, "verification_code", Kit.Ui("VerificationCode", verification));
-            verification.Find("VerificationCode").gameObject.AddComponent<UILabel>();
+                "loading", loading, "verification_code", code);
 
             Transform serial = ctx.Screen["SerialKeyScreen"].transform;
             SerialKeyMatching keys = Kit.Add<SerialKeyMatching>(serial.gameObject, "firstValue", Kit.Field("SerialKey", serial),
