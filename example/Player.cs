@@ -255,6 +255,7 @@ namespace KubePlayer
         static string Value(object v)
         {
             if (v == null) return "null";
+            if (v is Material m) return m.name + " (color " + m.color + ", shader " + m.shader?.name + ", texture " + (m.mainTexture?.name ?? "none") + ", offset " + m.mainTextureOffset + ")";
             if (v is UnityEngine.Object o) return o == null ? "null (destroyed)" : o.name;
             if (v is string s) return "\"" + s + "\"";
             if (v is System.Collections.IEnumerable e) return "[" + string.Join(", ", e.Cast<object>().Select(Value)) + "]";

@@ -265,10 +265,21 @@ namespace UnityEngine
         /// <summary>The player's `contact`: A and B touch; both get their trigger or collision message.</summary>
         public static void Contact(GameObject a, GameObject b)
         {
+            Collider a3 = a.GetComponent<Collider>(), b3 = b.GetComponent<Collider>();
+            if (a3 != null && b3 != null) { Send3D(a, b3); Send3D(b, a3); return; }
             Collider2D ca = a.GetComponent<Collider2D>(), cb = b.GetComponent<Collider2D>();
             bool trigger = (ca != null && ca.isTrigger) || (cb != null && cb.isTrigger);
             Send(a, b, cb, trigger);
             Send(b, a, ca, trigger);
+        }
+
+        /// <summary>3D colliders on both: OnTriggerEnter(Collider) or OnCollisionEnter(Collision).</summary>
+        static void Send3D(GameObject to, Collider other)
+        {
+            if (to.destroyed || !to.activeInHierarchy) return;
+            bool trigger = other.isTrigger || to.GetComponent<Collider>().isTrigger;
+            foreach (MonoBehaviour mb in to.GetComponents<MonoBehaviour>())
+                if (mb.enabled) Engine.Call(mb, trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? other : (object)new Collision { collider = other });
         }
 
         static void Send(GameObject to, GameObject other, Collider2D otherCollider, bool trigger)
