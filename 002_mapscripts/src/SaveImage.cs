@@ -5,7 +5,7 @@ using System.IO;
 
 /// <summary>
 /// The scan scene's selfie and screenshot: captures the screen, shows the picture on the selfie
-/// canvas in place of the dinosaur, and hands it to the share plug-in.
+/// canvas in place of the model (the dinosaur), and hands it to the share plug-in.
 /// </summary>
 public class SaveImage : MonoBehaviour {
 
@@ -14,7 +14,7 @@ public class SaveImage : MonoBehaviour {
 	public GameObject selfieCanvas;
 	public GameObject crossButton;
 	public GameObject shareButton;
-	public GameObject dino;
+	GameObject dino;
 	public Image capturedImage;
 
 	void Awake()
@@ -44,6 +44,7 @@ public class SaveImage : MonoBehaviour {
 		picture.LoadImage(File.ReadAllBytes(path));
 		capturedImage.sprite = Sprite.Create(picture, new Rect(0, 0, picture.width, picture.height), new Vector2(0.5f, 0.5f));
 		selfieCanvas.SetActive(true);
+		dino = GameObject.FindWithTag("Model");
 		SetDinoActive(false);
 		SelfieCanvasCrossAndShareButton(true);
 		AndroidJavaClass ajc = new AndroidJavaClass("com.share.shareapp.MainActivity");
@@ -58,6 +59,7 @@ public class SaveImage : MonoBehaviour {
 
 	public void SetDinoActive(bool state)
 	{
-		dino.SetActive(state);
+		if (dino != null)
+			dino.SetActive(state);
 	}
 }

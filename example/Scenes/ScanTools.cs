@@ -8,54 +8,64 @@ namespace KubePlayer
     /// the share.</summary>
     public static class ScanTools
     {
-        [Setup]
-        static void Register() { ScanGameScene.Parts.Add(Build); }
+        public static readonly Material DinoSkin = new Material { name = "Dinosaur", mainTexture = new Texture2D { name = "Dinosaur" } };
+        public static readonly Material Albedo = Kit.Material("albedo_dodeca");
 
-        static GameObject Mesh(string name, Transform parent, string tag = null, bool active = true, Material material = null)
+        [Setup]
+        static void Register()
         {
-            GameObject go = Kit.Obj(name, parent, tag, active);
-            var r = go.AddComponent<MeshRenderer>();
-            if (material != null) r.sharedMaterial = material;
+            ScanGameScene.Parts.Add(Build);
+            // The lock view's dinosaur (sound, body, the ground tagged other, its colour buttons) and dodecahedron (faces, vertices, edges).
+            Resources.Register("WithoutAR ModelsPrefabs/Dinosaur", () =>
+            {
+                GameObject dino = Kit.Obj("Dinosaur", null, "Model");
+                AudioSource roar = dino.AddComponent<AudioSource>();
+                roar.clip = Kit.Clip("Dinosaur");
+                roar.Play();
+                Kit.Obj("Body", Kit.Obj("Dino", dino.transform, "Model").transform).AddComponent<SkinnedMeshRenderer>().sharedMaterial = DinoSkin;
+                Kit.Obj("other", dino.transform, "other");
+                Kit.Add<ButtonControllerCS>(dino, "ModelParent", dino, "ButtonPanel", Animated("ButtonPanel", dino.transform), "ColorPanel", Animated("ColorPanel", dino.transform));
+                return dino;
+            });
+            Resources.Register("WithoutAR ModelsPrefabs/Dodecahedron", () =>
+            {
+                GameObject dodeca = Kit.Obj("Dodecahedron", null, "Model");
+                Mesh("Faces", dodeca.transform, "face");
+                Mesh("Vertices", dodeca.transform, "verticles").GetComponent<MeshRenderer>().enabled = false;
+                Mesh("Edges", dodeca.transform, "edges");
+                return dodeca;
+            });
+        }
+
+        static GameObject Mesh(string name, Transform parent, string tag)
+        {
+            GameObject go = Kit.Obj(name, parent, tag);
+            go.AddComponent<MeshRenderer>().sharedMaterial = Albedo;
             return go;
         }
 
         static GameObject Animated(string name, Transform parent)
         {
-            GameObject go = Kit.Ui(name, parent);
+            GameObject go = Kit.Obj(name, parent);
             go.AddComponent<Animator>();
             return go;
         }
 
         static void Build(ScanGameScene.Context ctx)
         {
-            Transform ui = Kit.Ui("ToolsCanvas").transform;
+            Transform ui = ctx.Named["ScanCanvas"].transform;
+            GameObject camera = ctx.Named["Main Camera"];
 
-            // Zoom: hold buttons on the object tagged Model, pinch on the camera.
+            // Zoom: hold buttons on the object tagged Model, pinch on the lock view's camera.
             foreach (eZoom d in new[] { eZoom.ZoomIn, eZoom.ZoomOut })
                 Kit.Add<ScanZoomManager>(Kit.Button(d.ToString(), ui).gameObject, "Direction", d, "zoomSpeed", 0.25f, "modelCurrentScale", Vector3.one);
-            Kit.Add<PinchZoom>(ctx.Named["Main Camera"], "movementSpeed", 0.01f);
+            Kit.Add<PinchZoom>(camera, "movementSpeed", 0.01f);
 
             // Model looks.
-            GameObject models = Kit.Obj("ModelParent");
-            foreach (string n in new[] { "ColourModel1", "ColourModel2" })
-            {
-                GameObject m = Kit.Obj(n, models.transform, "Model");
-                Kit.Obj("Body", m.transform).AddComponent<SkinnedMeshRenderer>().sharedMaterial = new Material { name = n, mainTexture = new Texture2D { name = "skin" } };
-            }
-            Kit.Add<ButtonControllerCS>(Kit.Ui("ColourButtons", ui), "ModelParent", models,
-                "ButtonPanel", Animated("ButtonPanel", ui), "ColorPanel", Animated("ColorPanel", ui));
-
-            Material albedo = Kit.Material("albedo_dodeca");
-            GameObject dodeca = Mesh("Dodecahedron", null, null, true, albedo);
-            Mesh("Faces", dodeca.transform, "face", true, albedo);
-            Mesh("Vertices", dodeca.transform, "verticles").GetComponent<MeshRenderer>().enabled = false;
-            Mesh("Edges", dodeca.transform, "edges", true, albedo);
-            GameObject dodecaCanvas = Kit.Ui("DodecaCanvas", ui);
-            GameObject dodecaButtons = Kit.Ui("DodecaButtons", dodecaCanvas.transform);
-            Kit.Add<dodeca_manager_custom>(dodecaButtons, "mytext_dodeca", Kit.Text("DodecaText", dodecaCanvas.transform), "canvas_of", dodecaCanvas);
-            Kit.Add<Dodecahydron_color_controller>(dodecaButtons, "albedo_dodeca", albedo);
-
-            Kit.Add<offset_controller>(Kit.Ui("DinoAnimationButtons", ui), "dino_materail", Kit.Material("dino_skin"));
+            GameObject dodecaButtons = ctx.Named["Canvas_dodeca_controller"];
+            Kit.Add<dodeca_manager_custom>(dodecaButtons, "mytext_dodeca", Kit.Text("DodecaText", ctx.Named["Dodecahedron Canvas"].transform), "canvas_of", ctx.Named["Dodecahedron Canvas"]);
+            Kit.Add<Dodecahydron_color_controller>(dodecaButtons, "albedo_dodeca", Albedo);
+            Kit.Add<offset_controller>(Kit.Ui("DinoAnimationButtons", ui), "dino_materail", DinoSkin);
 
             // Scene helpers.
             GameObject off1 = Kit.Obj("SwapOff1"), off2 = Kit.Obj("SwapOff2");
@@ -89,10 +99,23 @@ namespace KubePlayer
             Kit.Add<ShowLoaderCS>(loaderRoot, "loader", loaders);
             Kit.Add<TimedActive>(Kit.Text("TimedMessage", ui, "Tap the model").gameObject, "m_AfterTimerState", false, "m_TimerMax", 5f);
 
-            Kit.Add<bear_clicked>(Kit.Obj("Bear"));
+            Kit.Add<bear_clicked>(Kit.Obj("ClickableBear"));
             Kit.Obj("Plane1");
             Kit.Obj("Plane2").transform.position = new Vector3(3, 4, 0);
             Kit.Add<Test>(Kit.Obj("PlaneDistance"));
+
+            // Selfie, screenshot and share.
+            ScanUiManager scanUi = ctx.Named["ScanGameManager"].GetComponent<ScanUiManager>();
+            Transform bottom = ctx.Named["BottomPanel"].transform;
+            Button shot = Kit.Button("screenshotbutton_custom", bottom, "Screenshot", false);
+            Kit.Set(scanUi, "screenshotbutton_custom", shot);
+            Kit.Add<selfi_control>(Kit.Ui("SelfieControl", ui), "Selfiecam_switch", Kit.Button("Selfiecam_switch", bottom, "Switch", false),
+                "Selfiecam_takepic", Kit.Button("Selfiecam_takepic", bottom, "Take picture", false), "Selfiecam_back", Kit.Button("Selfiecam_back", bottom, "Back", false),
+                "unlock", ctx.Named["unlockbutton_custom"], "screenshot", shot);
+            GameObject selfie = Kit.Ui("SelfieCanvas", ui, false);
+            Kit.Add<SaveImage>(Kit.Obj("SaveImage"), "selfieCanvas", selfie, "capturedImage", Kit.Image("CapturedImage", selfie.transform),
+                "crossButton", Kit.Button("CrossButton", selfie.transform, "X").gameObject, "shareButton", Kit.Button("ShareButton", selfie.transform, "Share").gameObject);
+            camera.AddComponent<ChangeCameraFlag>();
         }
     }
 }
