@@ -70,6 +70,7 @@ public class UIManager : MonoBehaviour {
 				choosePlayerPanel.SetActive (false);
 			} else {
 
+			PlayerPrefs.SetInt ("gameCount", 1);
 			ScoreManager.coins = PlayerPrefs.GetInt ("coinCount");
 			ScoreManager.gameScore=PlayerPrefs.GetInt ("gameScore");
 			gameScore = GameObject.Find("gameScore").GetComponent<Text>();
@@ -304,7 +305,7 @@ public class UIManager : MonoBehaviour {
 		int score = PlayerPrefs.GetInt ("gameScore");
 		AndroidJavaClass ajc = new AndroidJavaClass ("com.share.shareapp.MainActivity");
 		string text = "I have made " + score + " Scores.";
-		Application.CaptureScreenshot ("FlappyScore");
+		Application.CaptureScreenshot ("FlappyScore.png");
 		string str = ajc.CallStatic<string> ("share", "file://" + Application.persistentDataPath + "/FlappyScore.png" , string.Empty + text);
 	}
 

@@ -262,10 +262,11 @@ namespace UnityEngine
                 }
         }
 
-        /// <summary>The player's `contact`: A and B touch; both get their trigger or collision message.</summary>
+        /// <summary>The player's `contact`: A and B touch; both get their trigger or collision message, unless a collider is off.</summary>
         public static void Contact(GameObject a, GameObject b)
         {
             Collider2D ca = a.GetComponent<Collider2D>(), cb = b.GetComponent<Collider2D>();
+            if ((ca != null && !ca.enabled) || (cb != null && !cb.enabled)) return;
             bool trigger = (ca != null && ca.isTrigger) || (cb != null && cb.isTrigger);
             Send(a, b, cb, trigger);
             Send(b, a, ca, trigger);
