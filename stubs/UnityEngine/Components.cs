@@ -262,12 +262,13 @@ namespace UnityEngine
                 }
         }
 
-        /// <summary>The player's `contact`: A and B touch; both get their trigger or collision message.</summary>
+        /// <summary>The player's `contact`: A and B touch; both get their trigger or collision message, unless a collider is off.</summary>
         public static void Contact(GameObject a, GameObject b)
         {
             Collider a3 = a.GetComponent<Collider>(), b3 = b.GetComponent<Collider>();
             if (a3 != null && b3 != null) { Send3D(a, b3); Send3D(b, a3); return; }
             Collider2D ca = a.GetComponent<Collider2D>(), cb = b.GetComponent<Collider2D>();
+            if ((ca != null && !ca.enabled) || (cb != null && !cb.enabled)) return;
             bool trigger = (ca != null && ca.isTrigger) || (cb != null && cb.isTrigger);
             Send(a, b, cb, trigger);
             Send(b, a, ca, trigger);
