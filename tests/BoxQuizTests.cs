@@ -89,7 +89,7 @@ namespace Kube.Tests
                 play.Run("send Progress ShowProgress");
                 Assert.Equal("0%", Text("value" + names[int.Parse(wrongTag) - 1]));
                 Assert.Equal("100%", Text("value" + names[int.Parse(rightTag) - 1]));
-                var saved = EncodeData.Instance.Decode<OfflineDataManager.ProgressReport>("0ProgressReport");
+                var saved = EncodeData.Instance.Decode<OfflineDataManager.ProgressReport>(EmailLogin.currentUserId + "ProgressReport");
                 Assert.Equal(new[] { Text("valueHOTS"), Text("valuePS"), Text("valueEA"), Text("valueCR"), Text("valueV") },
                     new[] { saved.progressHOTS, saved.progressPS, saved.progressEA, saved.progressCR, saved.progressV });
             }
