@@ -16,7 +16,7 @@ public static class NGUITools
 
 public class InvBaseItem
 {
-	public enum Slot { None, Weapon, Shield, Body, Shoulders, Bracers, Boots, Trinket, _LastDoNotUse }
+	public enum Slot { None, Weapon, Shield, Boots }
 	public int id16;
 	public string name;
 	public Slot slot;
