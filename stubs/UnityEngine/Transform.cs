@@ -15,12 +15,8 @@ namespace UnityEngine
         internal Vector3 localEuler;
 
         public Transform parent { get { return parentRef; } set { SetParent(value, true); } }
-        public Transform root { get { Transform t = this; while (t.parentRef != null) t = t.parentRef; return t; } }
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
-        public int GetSiblingIndex() { return parentRef != null ? parentRef.children.IndexOf(this) : Engine.Roots().IndexOf(gameObject); }
-        public void SetAsLastSibling() { if (parentRef != null) { parentRef.children.Remove(this); parentRef.children.Add(this); } }
-        public void SetAsFirstSibling() { if (parentRef != null) { parentRef.children.Remove(this); parentRef.children.Insert(0, this); } }
         public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
 
         public void SetParent(Transform newParent) { SetParent(newParent, true); }
@@ -57,13 +53,11 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string n) { return Find(n); }
         public bool IsChildOf(Transform p)
         {
             for (Transform t = this; t != null; t = t.parentRef) if (t == p) return true;
             return false;
         }
-        public void DetachChildren() { foreach (Transform c in new List<Transform>(children)) c.SetParent(null); }
 
         public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
         public Vector3 localScale { get { return localScaleValue; } set { localScaleValue = value; } }
@@ -90,46 +84,16 @@ namespace UnityEngine
         public Quaternion rotation { get { return localRot; } set { localRotation = value; } }
         public Vector3 localEulerAngles { get { return localEuler; } set { localEuler = value; localRot = Quaternion.Euler(value); } }
         public Vector3 eulerAngles { get { return localEuler; } set { localEulerAngles = value; } }
-        public Vector3 right { get { return Vector3.right; } }
-        public Vector3 up { get { return Vector3.up; } }
-        public Vector3 forward { get { return Vector3.forward; } }
 
         public void Translate(Vector3 translation) { position = position + translation; }
         public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-        public void Translate(Vector3 translation, Space relativeTo) { Translate(translation); }
-        public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z)); }
-        public void Rotate(Vector3 euler) { localEulerAngles = localEuler + euler; }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-        public void Rotate(Vector3 axis, float angle) { Rotate(axis * angle); }
-        public void Rotate(Vector3 euler, Space relativeTo) { Rotate(euler); }
-        public void RotateAround(Vector3 point, Vector3 axis, float angle) { Rotate(axis * angle); }
-        public void LookAt(Transform target) { }
-        public void LookAt(Vector3 worldPosition) { }
-        public Vector3 TransformPoint(Vector3 p) { return position + Vector3.Scale(lossyScale, p); }
-        public Vector3 InverseTransformPoint(Vector3 p)
-        {
-            Vector3 s = lossyScale, d = p - position;
-            return new Vector3(Div(d.x, s.x), Div(d.y, s.y), Div(d.z, s.z));
-        }
     }
-
-    public enum Space { World, Self }
 
     public sealed class RectTransform : Transform
     {
-        public Vector2 anchoredPosition { get { return new Vector2(localPos.x, localPos.y); } set { localPos = new Vector3(value.x, value.y, localPos.z); } }
-        public Vector3 anchoredPosition3D { get { return localPos; } set { localPos = value; } }
         public Vector2 sizeDelta { get; set; } = new Vector2(100, 100);
         public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
-        public Vector2 offsetMin { get; set; }
-        public Vector2 offsetMax { get; set; }
-        public Rect rect { get { return new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y); } }
-        public void SetSizeWithCurrentAnchors(Axis axis, float size)
-        {
-            sizeDelta = axis == Axis.Horizontal ? new Vector2(size, sizeDelta.y) : new Vector2(sizeDelta.x, size);
-        }
-        public enum Axis { Horizontal, Vertical }
     }
 }
