@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+    public enum CameraClearFlags { Skybox = 1, SolidColor = 2 }
 
     public class Camera : Behaviour
     {
@@ -28,11 +28,6 @@ namespace UnityEngine
                     .Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
             }
         }
-        public static Camera current { get { return main; } }
-        public static Camera[] allCameras
-        {
-            get { return Engine.AllInHierarchyOrder().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Camera>()).Where(c => c.enabled).ToArray(); }
-        }
         public float aspect { get { return (float)Screen.width / Screen.height; } }
 
         /// <summary>World units to 0..1 across the view: the camera's position is the centre, the
@@ -43,19 +38,11 @@ namespace UnityEngine
             float h = 2f * orthographicSize, w = h * aspect;
             return new Vector3((p.x - c.x) / w + 0.5f, (p.y - c.y) / h + 0.5f, p.z - c.z);
         }
-        public Vector3 ViewportToWorldPoint(Vector3 v)
-        {
-            Vector3 c = transform.position;
-            float h = 2f * orthographicSize, w = h * aspect;
-            return new Vector3(c.x + (v.x - 0.5f) * w, c.y + (v.y - 0.5f) * h, c.z + v.z);
-        }
         public Vector3 WorldToScreenPoint(Vector3 p)
         {
             Vector3 v = WorldToViewportPoint(p);
             return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
         }
-        public Vector3 ScreenToWorldPoint(Vector3 s) { return ViewportToWorldPoint(new Vector3(s.x / Screen.width, s.y / Screen.height, s.z)); }
-        public Vector3 ScreenToViewportPoint(Vector3 s) { return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z); }
     }
 
     public class Shader : Object
@@ -75,9 +62,7 @@ namespace UnityEngine
             "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8/5+hHgAHggJ/PchI7wAAAABJRU5ErkJggg==");
         public Texture2D() { }
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public byte[] EncodeToPNG() { return BlankPng; }
         public bool LoadImage(byte[] data) { return data != null; }
-        public void Apply() { }
     }
 
     public class Sprite : Object
@@ -100,14 +85,8 @@ namespace UnityEngine
             name = source.name; shader = source.shader; color = source.color; mainTexture = source.mainTexture; mainTextureOffset = source.mainTextureOffset;
             foreach (var p in source.properties) properties[p.Key] = p.Value;
         }
-        public Material(Shader shader) { this.shader = shader; }
         public void SetColor(string property, Color value) { if (property == "_Color") color = value; properties[property] = value; }
-        public Color GetColor(string property) { return property == "_Color" ? color : properties.TryGetValue(property, out object v) ? (Color)v : Color.white; }
-        public void SetFloat(string property, float value) { properties[property] = value; }
-        public float GetFloat(string property) { return properties.TryGetValue(property, out object v) ? (float)v : 0f; }
-        public void SetTexture(string property, Texture t) { if (property == "_MainTex") mainTexture = t; properties[property] = t; }
         public void SetTextureOffset(string property, Vector2 offset) { if (property == "_MainTex") mainTextureOffset = offset; properties[property + "_ST"] = offset; }
-        public Vector2 GetTextureOffset(string property) { return property == "_MainTex" ? mainTextureOffset : properties.TryGetValue(property + "_ST", out object v) ? (Vector2)v : Vector2.zero; }
     }
 
     public class Renderer : Component
@@ -128,8 +107,6 @@ namespace UnityEngine
             set { sharedMaterialValue = value; ownMaterial = true; }
         }
         public Material sharedMaterial { get { return sharedMaterialValue; } set { sharedMaterialValue = value; ownMaterial = false; } }
-        public Material[] materials { get { return new[] { material }; } set { material = value.FirstOrDefault(); } }
-        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
     }
     public class SpriteRenderer : Renderer
     {
@@ -139,7 +116,6 @@ namespace UnityEngine
     }
     public class MeshRenderer : Renderer { }
     public class SkinnedMeshRenderer : Renderer { }
-    public class LineRenderer : Renderer { }
 
     public class Animator : Behaviour
     {
@@ -149,29 +125,12 @@ namespace UnityEngine
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && (bool)v; }
         public void SetInteger(string name, int value) { parameters[name] = value; }
-        public int GetInteger(string name) { return parameters.TryGetValue(name, out object v) ? (int)v : 0; }
-        public void SetFloat(string name, float value) { parameters[name] = value; }
-        public float GetFloat(string name) { return parameters.TryGetValue(name, out object v) ? (float)v : 0f; }
         public void SetTrigger(string name) { parameters[name] = "trigger"; lastTrigger = name; }
-        public void ResetTrigger(string name) { parameters.Remove(name); }
-        public void Play(string state) { lastTrigger = state; }
         /// <summary>The parameters as set, for the player's `show`.</summary>
         public IReadOnlyDictionary<string, object> Parameters { get { return parameters; } }
     }
 
-    public class Animation : Behaviour
-    {
-        public bool isPlaying;
-        public string playing;
-        public bool Play() { isPlaying = true; return true; }
-        public bool Play(string clip) { playing = clip; isPlaying = true; return true; }
-        public void Stop() { isPlaying = false; }
-    }
-
-    public class AudioClip : Object
-    {
-        public float length = 1f;
-    }
+    public class AudioClip : Object { }
 
     public class AudioSource : Behaviour
     {
@@ -182,12 +141,7 @@ namespace UnityEngine
         public bool isPlaying { get; private set; }
         public float time;
         public void Play() { isPlaying = true; }
-        public void Play(ulong delay) { isPlaying = true; }
-        public void PlayOneShot(AudioClip c) { clip = c; isPlaying = true; }
-        public void PlayOneShot(AudioClip c, float volumeScale) { PlayOneShot(c); }
         public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
-        public void UnPause() { isPlaying = true; }
     }
 
     public class Light : Behaviour
@@ -204,7 +158,6 @@ namespace UnityEngine
     public static class RenderSettings
     {
         public static Material skybox;
-        public static Color ambientLight = Color.gray;
     }
 
     public class CanvasGroup : Behaviour
@@ -214,7 +167,7 @@ namespace UnityEngine
         public bool blocksRaycasts = true;
     }
 
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
+    public enum RenderMode { ScreenSpaceOverlay }
     public class Canvas : Behaviour
     {
         public RenderMode renderMode;
@@ -223,7 +176,6 @@ namespace UnityEngine
     }
 
     public enum ForceMode2D { Force, Impulse }
-    public enum RigidbodyType2D { Dynamic, Kinematic, Static }
 
     public class Rigidbody2D : Component
     {
@@ -234,15 +186,11 @@ namespace UnityEngine
         public bool isKinematic;
         public bool simulated = true;
         public bool freezeRotation;
-        public Vector2 position { get { return transform.position; } set { transform.position = new Vector3(value.x, value.y, transform.position.z); } }
         public void AddForce(Vector2 force) { AddForce(force, ForceMode2D.Force); }
         public void AddForce(Vector2 force, ForceMode2D mode)
         {
             velocity += mode == ForceMode2D.Impulse ? force / mass : force / mass * Time.fixedDeltaTime;
         }
-        public void MovePosition(Vector2 p) { position = p; }
-        public void Sleep() { velocity = Vector2.zero; }
-        public void WakeUp() { }
     }
 
     public static class Physics2D
@@ -296,12 +244,10 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Rigidbody2D attachedRigidbody { get { return GetComponent<Rigidbody2D>(); } }
     }
     public class BoxCollider2D : Collider2D { public Vector2 size = Vector2.one; }
     public class CircleCollider2D : Collider2D { public float radius = 0.5f; }
     public class PolygonCollider2D : Collider2D { }
-    public class EdgeCollider2D : Collider2D { }
     public class Collider : Behaviour { public bool isTrigger; }
     public class BoxCollider : Collider { }
 
@@ -315,7 +261,5 @@ namespace UnityEngine
     {
         public Collider2D collider;
         public GameObject gameObject { get { return collider?.gameObject; } }
-        public Transform transform { get { return collider?.transform; } }
-        public Rigidbody2D rigidbody { get { return collider?.attachedRigidbody; } }
     }
 }
