@@ -10,18 +10,13 @@ namespace UnityEngine.Events
     {
         readonly List<Action> listeners = new List<Action>();
         public void AddListener(Action a) { listeners.Add(a); }
-        public void RemoveListener(Action a) { listeners.Remove(a); }
-        public void RemoveAllListeners() { listeners.Clear(); }
         public void Invoke() { foreach (Action a in listeners.ToArray()) a(); }
     }
     public class UnityEvent<T>
     {
         readonly List<Action<T>> listeners = new List<Action<T>>();
-        public void AddListener(Action<T> a) { listeners.Add(a); }
-        public void RemoveAllListeners() { listeners.Clear(); }
         public void Invoke(T value) { foreach (Action<T> a in listeners.ToArray()) a(value); }
     }
-    public delegate void UnityAction();
 }
 
 namespace UnityEngine
@@ -48,8 +43,6 @@ namespace UnityEngine.UI
         public Color color = Color.white;
         public bool raycastTarget = true;
         public Material material;
-        public RectTransform rectTransform { get { return transform as RectTransform; } }
-        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { color.a = alpha; }
     }
     public class MaskableGraphic : Graphic { }
 
@@ -63,7 +56,7 @@ namespace UnityEngine.UI
 
     public class Image : MaskableGraphic
     {
-        public enum Type { Simple, Sliced, Tiled, Filled }
+        public enum Type { Simple, Filled }
         public Sprite sprite;
         public Sprite overrideSprite;
         public float fillAmount = 1f;
@@ -79,7 +72,6 @@ namespace UnityEngine.UI
     {
         public bool interactable = true;
         public Graphic targetGraphic;
-        public Image image { get { return targetGraphic as Image ?? GetComponent<Image>(); } }
     }
 
     public class Button : Selectable
@@ -90,21 +82,9 @@ namespace UnityEngine.UI
         public void Press() { if (interactable && isActiveAndEnabled) onClick.Invoke(); }
     }
 
-    public class Toggle : Selectable
-    {
-        public bool isOn;
-        public UnityEvent<bool> onValueChanged = new UnityEvent<bool>();
-    }
-
-    public class Slider : Selectable
-    {
-        public float value, minValue, maxValue = 1f;
-        public UnityEvent<float> onValueChanged = new UnityEvent<float>();
-    }
-
     public class InputField : Selectable
     {
-        public enum ContentType { Standard, Password, EmailAddress, IntegerNumber }
+        public enum ContentType { Standard }
         string textValue = "";
         public Text textComponent;
         public Graphic placeholder;
@@ -117,15 +97,6 @@ namespace UnityEngine.UI
             get { return textValue; }
             set { textValue = value ?? ""; if (textComponent != null) textComponent.text = textValue; onValueChanged.Invoke(textValue); }
         }
-        public bool isFocused { get { return false; } }
-        public void ActivateInputField() { }
-    }
-
-    public class ScrollRect : UIBehaviour
-    {
-        public RectTransform content;
-        public bool horizontal = true, vertical = true;
-        public Vector2 normalizedPosition;
     }
 
     public class LayoutElement : UIBehaviour
@@ -133,27 +104,14 @@ namespace UnityEngine.UI
         public bool ignoreLayout;
         public float minWidth = -1, minHeight = -1, preferredWidth = -1, preferredHeight = -1, flexibleWidth = -1, flexibleHeight = -1;
     }
-    public class HorizontalLayoutGroup : UIBehaviour { }
-    public class VerticalLayoutGroup : UIBehaviour { }
-    public class GridLayoutGroup : UIBehaviour { }
-    public class ContentSizeFitter : UIBehaviour { }
-    public class Mask : UIBehaviour { }
-    public class CanvasScaler : UIBehaviour { }
-    public class GraphicRaycaster : UIBehaviour { }
 }
 
 namespace UnityEngine.EventSystems
 {
-    public class BaseEventData
-    {
-        public GameObject selectedObject;
-    }
-
-    public enum PointerInputButton { Left, Right, Middle }
+    public class BaseEventData { }
 
     public class PointerEventData : BaseEventData
     {
-        public enum InputButton { Left, Right, Middle }
         public PointerEventData(EventSystem eventSystem) { }
         public Vector2 position;
         public Vector2 delta;
@@ -161,32 +119,21 @@ namespace UnityEngine.EventSystems
         public GameObject pointerDrag;
         public GameObject pointerPress;
         public GameObject pointerEnter;
-        public int clickCount = 1;
-        public int pointerId;
-        public InputButton button;
         public bool dragging;
         public Camera pressEventCamera;
-        public Camera enterEventCamera;
     }
 
     public class EventSystem : MonoBehaviour
     {
-        public static EventSystem current;
         public GameObject currentSelectedGameObject;
-        public void SetSelectedGameObject(GameObject go) { currentSelectedGameObject = go; }
-        public bool IsPointerOverGameObject() { return false; }
     }
 
     public interface IEventSystemHandler { }
     public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
     public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
-    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
-    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
-    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
     public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
     public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
     public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
-    public interface IDropHandler : IEventSystemHandler { void OnDrop(PointerEventData eventData); }
 }
 
 namespace UnityEngine.SceneManagement
@@ -194,8 +141,6 @@ namespace UnityEngine.SceneManagement
     /// <summary>Only imported by the scripts; the scene calls they make go through Application.</summary>
     public static class SceneManager
     {
-        public static void LoadScene(string name) { Application.LoadLevel(name); }
-        public static void LoadScene(int index) { Application.LoadLevel(index); }
     }
 }
 
@@ -204,6 +149,5 @@ namespace UnityEngine.CrossPlatformInput
     /// <summary>Only imported by the scripts.</summary>
     public static class CrossPlatformInputManager
     {
-        public static float GetAxis(string name) { return Input.GetAxis(name); }
     }
 }
