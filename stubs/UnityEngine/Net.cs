@@ -16,8 +16,6 @@ namespace UnityEngine
     {
         internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
         public void AddField(string name, string value) { fields.Add(new KeyValuePair<string, string>(name, value ?? "")); }
-        public void AddField(string name, int value) { AddField(name, value.ToString()); }
-        public byte[] data { get { return new FormUrlEncodedContent(fields).ReadAsByteArrayAsync().Result; } }
     }
 
     public sealed class WWW : IDisposable
@@ -25,13 +23,10 @@ namespace UnityEngine
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(20) };
         readonly Task task;
         public string url { get; private set; }
-        public bool isDone { get { return task.IsCompleted; } }
         public string text { get; private set; } = "";
         public byte[] bytes { get; private set; } = new byte[0];
         public string error { get; private set; }
-        public float progress { get { return isDone ? 1f : 0f; } }
 
-        public WWW(string url) : this(url, (WWWForm)null) { }
         public WWW(string url, WWWForm form)
         {
             this.url = url;
@@ -51,7 +46,6 @@ namespace UnityEngine
         /// <summary>Blocks until the answer is in (used by the player between frames).</summary>
         public void Wait() { task.Wait(); }
         public void Dispose() { }
-        public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
     }
 
     public sealed class Ping
@@ -62,7 +56,6 @@ namespace UnityEngine
         public string ip { get; private set; }
         /// <summary>Waits for the answer (frames outrun real time); done only once a reply came, as in Unity.</summary>
         public bool isDone { get { return task.Result >= 0; } }
-        public int time { get { return isDone ? (int)task.Result : -1; } }
 
         public Ping(string address)
         {
@@ -81,7 +74,6 @@ namespace UnityEngine
                 catch (Exception) { return -1L; }
             });
         }
-        public void DestroyPing() { }
     }
 
     public static class JsonUtility
@@ -104,11 +96,6 @@ namespace UnityEngine
         protected readonly Type type;
         internal readonly object instance;
         internal AndroidJavaObject(Type type, object instance) { this.type = type; this.instance = instance; }
-        public AndroidJavaObject(string className, params object[] args)
-        {
-            type = FindClass(className);
-            instance = Activator.CreateInstance(type, args.Select(Unwrap).ToArray());
-        }
 
         protected static Type FindClass(string className)
         {
@@ -142,11 +129,7 @@ namespace UnityEngine
             return (T)Wrap<T>(value);
         }
 
-        public T Call<T>(string method, params object[] args) { return Invoke<T>(type, instance, method, args); }
-        public void Call(string method, params object[] args) { Invoke<object>(type, instance, method, args); }
-        public T Get<T>(string field) { return Read<T>(type, instance, field); }
         public T CallStatic<T>(string method, params object[] args) { return Invoke<T>(type, null, method, args); }
-        public void CallStatic(string method, params object[] args) { Invoke<object>(type, null, method, args); }
         public T GetStatic<T>(string field) { return Read<T>(type, null, field); }
         public void Dispose() { }
     }
