@@ -9,9 +9,7 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer, WindowsEditor }
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-    public enum SystemLanguage { English }
 
     public static class Application
     {
@@ -37,18 +35,10 @@ namespace UnityEngine
             set { dataPath = value; Directory.CreateDirectory(value); PlayerPrefs.Reload(); }
         }
         public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-        public static bool isEditor { get { return false; } }
-        public static bool isMobilePlatform { get { return false; } }
-        public static int targetFrameRate { get; set; }
-        public static bool runInBackground { get; set; }
-        public static int levelCount { get { return Engine.BuildScenes.Length; } }
-        public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
 
         public static void LoadLevel(string name) { Engine.RequestLoad(name, null); }
         public static void LoadLevel(int index) { Engine.RequestLoad(index, null); }
         public static AsyncOperation LoadLevelAsync(string name) { var op = new AsyncOperation(); Engine.RequestLoad(name, op); return op; }
-        public static AsyncOperation LoadLevelAsync(int index) { var op = new AsyncOperation(); Engine.RequestLoad(index, op); return op; }
 
         public static void OpenURL(string url) { Console.WriteLine("[open url] " + url); }
         public static void Quit() { isQuitting = true; Console.WriteLine("[quit] the application quits"); }
@@ -80,11 +70,7 @@ namespace UnityEngine
         public static float fixedTime { get { return time; } }
         public static float fixedDeltaTime { get; set; } = Engine.FrameTime;
         public static float unscaledTime { get; private set; }
-        public static float unscaledDeltaTime { get { return Engine.FrameTime; } }
-        public static float realtimeSinceStartup { get { return unscaledTime; } }
-        public static float timeSinceLevelLoad { get { return time; } }
         public static float timeScale { get; set; } = 1f;
-        public static int frameCount { get { return Engine.FrameCount; } }
         internal static void Advance(float step)
         {
             deltaTime = step * timeScale;
@@ -120,17 +106,11 @@ namespace UnityEngine
         public static void Save() { File.WriteAllText(FilePath, JsonSerializer.Serialize(Values)); }
 
         public static void SetInt(string key, int value) { Put(key, value); }
-        public static void SetFloat(string key, float value) { Put(key, value); }
         public static void SetString(string key, string value) { Put(key, value); }
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue)
         {
             return Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number && e.TryGetInt32(out int i) ? i : defaultValue;
-        }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static float GetFloat(string key, float defaultValue)
-        {
-            return Values.TryGetValue(key, out JsonElement e) && e.ValueKind == JsonValueKind.Number ? e.GetSingle() : defaultValue;
         }
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue)
@@ -175,8 +155,6 @@ namespace UnityEngine
             string prefix = folder.TrimEnd('/') + "/";
             return registry.Keys.Where(k => k.StartsWith(prefix)).OrderBy(k => k, StringComparer.Ordinal).Select(Get).Where(o => o != null).ToArray();
         }
-        public static T[] LoadAll<T>(string folder) where T : Object { return LoadAll(folder).OfType<T>().ToArray(); }
-        public static void UnloadUnusedAssets() { }
     }
 
     public static class Debug
@@ -184,24 +162,18 @@ namespace UnityEngine
         public static void Log(object message) { Console.WriteLine(message); }
         public static void LogWarning(object message) { Console.WriteLine(message); }
         public static void LogError(object message) { Console.WriteLine(message); }
-        public static void LogException(Exception e) { Console.WriteLine(e.Message); }
-        public static void DrawLine(Vector3 a, Vector3 b) { }
-        public static void DrawRay(Vector3 a, Vector3 b) { }
     }
 
-    public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
-    public enum ScreenOrientation { Portrait, LandscapeLeft, LandscapeRight, AutoRotation }
+    public static class SleepTimeout { public const int NeverSleep = -1; }
 
     public static class Screen
     {
         public static int width { get; set; } = 1280;
         public static int height { get; set; } = 720;
         public static int sleepTimeout { get; set; }
-        public static float dpi { get { return 160f; } }
-        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Ended }
     public struct Touch
     {
         public int fingerId;
@@ -215,21 +187,17 @@ namespace UnityEngine
     public static class Input
     {
         static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-        static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode>();
         static readonly HashSet<string> buttonsDown = new HashSet<string>();
         static readonly HashSet<int> mouseDown = new HashSet<int>(), mouseUp = new HashSet<int>(), mouseHeld = new HashSet<int>();
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         static Touch[] touchList = new Touch[0];
 
         public static Vector3 mousePosition { get; set; }
-        public static bool touchSupported { get { return true; } }
-        public static bool multiTouchEnabled { get; set; } = true;
 
         public static void QueueKey(KeyCode key) { keysDown.Add(key); }
         public static void QueueButton(string button) { buttonsDown.Add(button); }
         public static void QueueMouseDown(int button) { mouseDown.Add(button); mouseHeld.Add(button); }
         public static void QueueMouseUp(int button) { mouseUp.Add(button); mouseHeld.Remove(button); }
-        public static void QueueAxis(string axis, float value) { axes[axis] = value; }
         public static void QueueTouches(params Touch[] touches) { touchList = touches; }
         internal static void EndFrame()
         {
@@ -238,26 +206,16 @@ namespace UnityEngine
         }
 
         public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
-        public static bool GetKey(KeyCode key) { return keysDown.Contains(key) || keysHeld.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return false; }
         public static bool GetButtonDown(string name) { return buttonsDown.Contains(name); }
-        public static bool GetButton(string name) { return buttonsDown.Contains(name); }
-        public static bool GetButtonUp(string name) { return false; }
         public static bool GetMouseButtonDown(int b) { return mouseDown.Contains(b); }
         public static bool GetMouseButtonUp(int b) { return mouseUp.Contains(b); }
-        public static bool GetMouseButton(int b) { return mouseHeld.Contains(b); }
         public static float GetAxis(string name) { return axes.TryGetValue(name, out float v) ? v : 0f; }
-        public static float GetAxisRaw(string name) { return GetAxis(name); }
         public static int touchCount { get { return touchList.Length; } }
         public static Touch GetTouch(int index) { return touchList[index]; }
-        public static Touch[] touches { get { return touchList; } }
     }
 
     public enum KeyCode
     {
-        None, Backspace, Delete, Tab, Return, Escape, Space,
-        A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        UpArrow, DownArrow, RightArrow, LeftArrow, Menu, Mouse0, Mouse1
+        None, Delete, Escape, A
     }
 }
