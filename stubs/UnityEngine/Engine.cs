@@ -366,7 +366,7 @@ namespace UnityEngine
                 Debug.LogError("Scene '" + scene + "' couldn't be loaded because it has not been added to the build settings");
                 return;
             }
-            foreach (GameObject r in Roots().Where(r => !r.keepOnLoad)) DestroyNow(r);
+            foreach (GameObject r in Roots()) DestroyNow(r);
             pendingDestroys.RemoveAll(d => d.Key.destroyed);
             Application.SetLoaded(Array.IndexOf(BuildScenes, sceneName), sceneName);
             Console.WriteLine("[scene] " + sceneName);

@@ -77,7 +77,6 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool activeSelfFlag = true;
-        internal bool keepOnLoad;
         internal bool isPrefab;
         string tagName = "Untagged";
 

@@ -188,7 +188,7 @@ namespace UnityEngine
     {
         static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         static readonly HashSet<string> buttonsDown = new HashSet<string>();
-        static readonly HashSet<int> mouseDown = new HashSet<int>(), mouseUp = new HashSet<int>(), mouseHeld = new HashSet<int>();
+        static readonly HashSet<int> mouseDown = new HashSet<int>(), mouseUp = new HashSet<int>();
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         static Touch[] touchList = new Touch[0];
 
@@ -196,8 +196,8 @@ namespace UnityEngine
 
         public static void QueueKey(KeyCode key) { keysDown.Add(key); }
         public static void QueueButton(string button) { buttonsDown.Add(button); }
-        public static void QueueMouseDown(int button) { mouseDown.Add(button); mouseHeld.Add(button); }
-        public static void QueueMouseUp(int button) { mouseUp.Add(button); mouseHeld.Remove(button); }
+        public static void QueueMouseDown(int button) { mouseDown.Add(button); }
+        public static void QueueMouseUp(int button) { mouseUp.Add(button); }
         public static void QueueTouches(params Touch[] touches) { touchList = touches; }
         internal static void EndFrame()
         {
