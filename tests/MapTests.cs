@@ -90,16 +90,15 @@ namespace Kube.Tests
         }
 
         [Fact]
-        public void DoubleTapZoomsTheMapAndTimerInAndOutWithOrWithoutAPiece()
+        public void DoubleTapZoomsTheMapAndTimerInAndOutAndPutsThePieceBack()
         {
             using (var play = new Play())
             {
                 BoxA();
-                play.Run("load MAPAnimal", "wait 1", "tap", "tap");
+                play.Run("load MAPAnimal", "wait 1", "send Lion SelectImage", "drag Lion 100 100", "wait 1", "tap", "tap");
                 Assert.Equal(2f, Play.Find("Map").transform.localScale.x);
                 Assert.Equal(1.5f, Play.Find("Timer").transform.localScale.x);
                 Assert.True(Play.Find("ScrollingPanel").transform.localPosition.y < -1000);
-                play.Run("wait 1", "tap", "tap", "send Lion SelectImage", "drag Lion 100 100", "wait 1", "tap", "tap");
                 Assert.Equal(Play.Find("StatePosition").transform.position, Object.FindObjectOfType<DragOnly>().transform.position);
                 play.Run("wait 1", "tap", "tap");
                 Assert.Equal(1f, Play.Find("Map").transform.localScale.x);

@@ -118,12 +118,13 @@ namespace Kube.Tests
                 Assert.DoesNotContain("BlinkingHand", shown);
                 Assert.False(Play.Find("HandHint").GetComponent<wait_for_few_sec>().enabled);
 
-                AudioSource first = (AudioSource)Object.FindObjectOfType(typeof(AudioSource));
+                AudioSource roar = Play.Find("Dinosaur(Clone)").GetComponent<AudioSource>();
                 play.Run("send SoundButtons StopAnimalVolume");
-                Assert.True(first.mute);
+                Assert.True(roar.mute);
+                Assert.False(Play.Find("SoundHandler").GetComponent<AudioSource>().mute);
                 play.Run("send SoundButtons StartAnimalVolume", "send ScanGameManager StopAuidoOfAnimal");
-                Assert.False(first.mute);
-                Assert.False(Play.Find("Dinosaur(Clone)").GetComponent<AudioSource>().isPlaying);
+                Assert.False(roar.mute);
+                Assert.False(roar.isPlaying);
                 Assert.Contains("[scene] ScanGame", play.Run("send ClickableBear OnClick"));
             }
         }

@@ -120,9 +120,6 @@ public class QuizManager : MonoBehaviour {
     {
         questionCount = new List<int>() { 0, 1, 2,3,4 };
         audioManager = gameObject.GetComponent<AudioManager>();
-        // KubeGamePlay asks the box chosen in LoginScene; loading here keeps the round's counters on this QuizManager.
-        if (Application.loadedLevelName == "KubeGamePlay")
-            LoadQuestions(storeLastCategory);
         }
 
 

@@ -10,18 +10,17 @@ public class StopVolume : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Mutes only the one AudioSource that FindObjectOfType returns; with several sources, which
-	/// one is not defined. With none, the next line throws.
+	/// Mutes the AudioSource of the model (the active object tagged "Model").
 	/// </summary>
 	public void StopAnimalVolume()
     {
-        animalAudioSource = (AudioSource)FindObjectOfType(typeof(AudioSource));
+        animalAudioSource = GameObject.FindGameObjectWithTag("Model").GetComponent<AudioSource>();
         animalAudioSource.mute = true;
     }
 
     public void StartAnimalVolume()
     {
-        animalAudioSource = (AudioSource)FindObjectOfType(typeof(AudioSource));
+        animalAudioSource = GameObject.FindGameObjectWithTag("Model").GetComponent<AudioSource>();
         animalAudioSource.mute = false;
     }
 }

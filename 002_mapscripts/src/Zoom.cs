@@ -17,7 +17,6 @@ public class Zoom : MonoBehaviour {
     private void InitialPosition()
     {
         DragOnly objDrag= FindObjectOfType<DragOnly>();
-        if (objDrag == null) return;
         GameObject obj= objDrag.gameObject;
 
         obj.transform.position = GameManager.instance.objStatepPostion.transform.position;

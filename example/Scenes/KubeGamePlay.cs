@@ -6,8 +6,9 @@ namespace KubePlayer
 {
     /// <summary>
     /// KubeGamePlay: the panning camera, KubeGameManager, the QuizManager with its AudioManager, the
-    /// HUD with the quiz button and ProgressShow's five values, and the question screen. The buttons'
-    /// onClick lists are the ones the editor would hold (`send QuizButton Press` clicks one).
+    /// HUD with the quiz button and ProgressShow's five values, and the question screen. The scene holds
+    /// the round's counters for a round of five (the questions are those LoginScene loaded for the box).
+    /// The buttons' onClick lists are the ones the editor would hold (`send QuizButton Press` clicks one).
     /// </summary>
     public static class KubeGamePlay
     {
@@ -40,7 +41,8 @@ namespace KubePlayer
             GameObject quiz = Kit.Obj("QuizManager");
             Kit.Add<AudioManager>(quiz, "audioSource", quiz.AddComponent<AudioSource>(), "sounds", Sounds());
             QuizManager manager = Kit.Add<QuizManager>(quiz, "QuestionPanel", question, "optionList", optionTexts,
-                "questionScreen", screen, "hudPanel", hud, "quizButton", quizButton, "panningCamera", panning);
+                "questionScreen", screen, "hudPanel", hud, "quizButton", quizButton, "panningCamera", panning,
+                "questionsRead", 5, "countOfQuestions", 4);
 
             quizButton.onClick.AddListener(() =>
             {
