@@ -34,7 +34,7 @@ namespace Kube.Tests
         {
             string email = SignUp(play);
             LogIn(play, email, "pw1");
-            play.Run("type VerificationCode " + Code(play), "send VerificationScreen MatchCode");
+            play.Run("type VerificationCode " + Code(play), "send Verification MatchCode");
             return email;
         }
 
@@ -53,28 +53,28 @@ namespace Kube.Tests
                 string first = Code(play);
                 LogIn(play, email, "pw1");
                 Assert.True(Showing(play, "VerificationScreen"));
-                play.Run("type VerificationCode 1", "send VerificationScreen MatchCode");
+                play.Run("type VerificationCode 1", "send Verification MatchCode");
                 Assert.Equal("Verification code is not valid", Message());
-                play.Run("send VerificationScreen ResendCode");
+                play.Run("send Verification ResendCode");
                 Assert.NotEqual(first, Code(play));
-                play.Run("type VerificationCode " + first, "send VerificationScreen MatchCode");
+                play.Run("type VerificationCode " + first, "send Verification MatchCode");
                 Assert.True(Showing(play, "VerificationScreen"));
-                play.Run("type VerificationCode " + Code(play), "send VerificationScreen MatchCode");
+                play.Run("type VerificationCode " + Code(play), "send Verification MatchCode");
                 Assert.True(Showing(play, "MainScreen"));
-                play.Run("send VerificationScreen PressCancel");
+                play.Run("send Verification PressCancel");
                 Assert.True(Showing(play, "ChooseSignupForParent"));
                 Assert.Equal("0", PlayerPrefs.GetString("UserId", "0"));
             }
         }
 
         [Fact]
-        public void LogInStoresTheSessionPassesMapsAndARestartKeepsIt()
+        public void LogInStoresTheSessionPassesMapsARestartKeepsItAndLogoutEndsIt()
         {
             string folder = Directory.CreateTempSubdirectory("kube-test").FullName;
             using (var play = new Play(folder))
             {
                 string email = SignUp(play);
-                play.Run("type VerificationCode " + Code(play), "send VerificationScreen MatchCode");
+                play.Run("type VerificationCode " + Code(play), "send Verification MatchCode");
                 LogIn(play, email, "wrong");
                 Assert.Equal("Email or password is not valid", Message());
                 PlayerPrefs.SetInt("SceneA", 99);
@@ -85,7 +85,13 @@ namespace Kube.Tests
                 Assert.Equal(0, PlayerPrefs.GetInt("SceneA"));
             }
             using (var play = new Play(folder))
+            {
                 Assert.True(Showing(play, "MainScreen"));
+                play.Run("send LogoutButton Press");
+                Assert.True(Showing(play, "ChooseSignupForParent"));
+            }
+            using (var play = new Play(folder))
+                Assert.True(Showing(play, "ChooseSignupForParent"));
         }
 
         [Fact]
@@ -124,6 +130,23 @@ namespace Kube.Tests
                 play.Run("send ParentProfile GetDataFromParent");
                 Assert.Contains("ParentFirstName  [Ann]", play.Show());
                 Assert.Contains("ParentGender  [Female]", play.Show());
+            }
+        }
+
+        [Fact]
+        public void ParentWithoutProfileOpensAnEmptyFormNotTheLastAccounts()
+        {
+            using (var play = new Play())
+            {
+                Verified(play);
+                play.Run("send ShowAllScreens DoneWithSignUpbyParent", "type ParentFirstName Ann", "type ParentLastName Lee",
+                    "type ParentGender Female", "send ParentProfile ExperienceForParent Continue", "send LogoutButton Press");
+                string email = SignUp(play);
+                play.Run("send ParentProfile PressSkip");
+                LogIn(play, email, "pw1");
+                play.Run("type VerificationCode " + Code(play), "send Verification MatchCode", "send Profile Press");
+                Assert.True(Showing(play, "CustomizeExperienceForParent"));
+                Assert.Contains("ParentFirstName  []", play.Show());
             }
         }
 

@@ -144,9 +144,7 @@ public class EmailLogin : MonoBehaviour {
 
 	void KeepParent(Answer answer)
 	{
-		if (answer.parent == null)
-			return;
-		parentData = answer.parent;
+		parentData = answer.parent ?? new OfflineDataManager.ParentData();
 		EncodeData.Instance.Encode(parentData, "ParentProfile");
 	}
 

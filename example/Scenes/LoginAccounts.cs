@@ -41,11 +41,13 @@ namespace KubePlayer
             Kit.Add<AddChildInformation>(Kit.Obj("AddChildInfo", canvas), ChildForm("Add", ctx.Screen["AddChildInfoScreen"]));
             Kit.Add<CustomizeExperienceForChild>(Kit.Obj("ChildProfile", canvas), ChildForm("Child", ctx.Screen["CustomizeExperienceforChild"]));
 
+            // On an object active at load, so that its Start has run when MainScreen's Logout is pressed.
             Transform verification = ctx.Screen["VerificationScreen"].transform;
             GameObject code = Kit.Ui("VerificationCode", verification);
             code.AddComponent<UILabel>();
-            Kit.Add<CheckVerificationCode>(verification.gameObject, "fieldValue", Kit.Field("VerificationField", verification),
-                "loading", loading, "verification_code", code);
+            CheckVerificationCode check = Kit.Add<CheckVerificationCode>(Kit.Obj("Verification", canvas), "fieldValue",
+                Kit.Field("VerificationField", verification), "loading", loading, "verification_code", code);
+            ctx.Screen["MainScreen"].transform.Find("LogoutButton").GetComponent<Button>().onClick.AddListener(check.PressCancel);
 
             Transform serial = ctx.Screen["SerialKeyScreen"].transform;
             SerialKeyMatching keys = Kit.Add<SerialKeyMatching>(serial.gameObject, "firstValue", Kit.Field("SerialKey", serial),

@@ -77,7 +77,7 @@ namespace KubePlayer
             InputField gender = Kit.Field("ParentGender", parentScreen.transform);
             GameObject box = Kit.Image("MessageBox", canvas, "MessageBox", false).gameObject;
             Text error = Kit.Text("ErrorInformation", box.transform);
-            Kit.Add<CustomizeExperienceForParent>(Kit.Obj("ParentProfile", canvas), "firstNameFieldText", first,
+            CustomizeExperienceForParent parentProfile = Kit.Add<CustomizeExperienceForParent>(Kit.Obj("ParentProfile", canvas), "firstNameFieldText", first,
                 "lastNameFieldText", last, "genderFieldText", gender, "errorInformation", error);
 
             ctx.Manager = Kit.Obj("ShowAllScreens");
@@ -87,6 +87,8 @@ namespace KubePlayer
                 "LoginWithFbButton", facebook, "LoginWithGoogleButton", google, "listKubeBoxButtons", boxes,
                 "lockImage1", locks[0], "lockImage2", locks[1], "lockImage3", locks[2], "lockImage4", locks[3], "lockImage5", locks[4],
                 "homeButton", home, "logoutScanGameMainScreen", logout);
+            profile.GetComponent<Button>().onClick.AddListener(parentProfile.GetDataFromParent);
+            home.GetComponent<Button>().onClick.AddListener(ctx.Screens.PressHomeButton);
             return ctx;
         }
     }
