@@ -31,7 +31,12 @@ namespace KubePlayer
             Engine.RegisterScene("ScanGame", Build);
             for (int i = 1; i <= 5; i++) { string n = "FTUX" + i; Resources.Register("FTUScreens/" + n, () => Kit.Sprite(n)); }
             foreach (string m in Models) Resources.Register("WithoutAR ModelsPrefabs/" + m, () => Kit.Obj(m, null, "Model"));
-            Resources.Register("Extra/ButtonModelToBeScan", () => Kit.Button("ButtonModelToBeScan", null, "").gameObject.AddComponent<ScanSingleModelScanButton>().gameObject);
+            Resources.Register("Extra/ButtonModelToBeScan", () =>
+            {
+                Button b = Kit.Button("ButtonModelToBeScan", null, "");
+                b.onClick.AddListener(b.gameObject.AddComponent<ScanSingleModelScanButton>().ScanModelSelected);
+                return b.gameObject;
+            });
         }
 
         /// <summary>Each box's Resources, from ShowAllScreens' own lists: the model names (KubeGame), the

@@ -459,6 +459,7 @@ namespace UnityEngine
         {
             if (value == null) return null;
             if (value is Object o) return map.TryGetValue(o, out object copy) ? copy : value;
+            if (value is Events.UnityEvent e) return e.Copy(t => Remap(t, map));
             if (value is Array a)
             {
                 var na = Array.CreateInstance(a.GetType().GetElementType(), a.Length);

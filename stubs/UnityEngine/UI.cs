@@ -11,6 +11,18 @@ namespace UnityEngine.Events
         readonly List<Action> listeners = new List<Action>();
         public void AddListener(Action a) { listeners.Add(a); }
         public void Invoke() { foreach (Action a in listeners.ToArray()) a(); }
+
+        /// <summary>Instantiate's copy: a listener on a copied object calls the copy.</summary>
+        internal UnityEvent Copy(Func<object, object> remap)
+        {
+            var copy = (UnityEvent)Activator.CreateInstance(GetType());
+            foreach (Action a in listeners)
+            {
+                object target = remap(a.Target);
+                copy.listeners.Add(target == a.Target ? a : (Action)Delegate.CreateDelegate(typeof(Action), target, a.Method));
+            }
+            return copy;
+        }
     }
     public class UnityEvent<T>
     {
