@@ -16,7 +16,7 @@ namespace Kube.Tests
 
         static string Box(Play play, string box)
         {
-            return play.Run("send ShowAllScreens KubeGame", "send ShowAllScreens ChooseWhichSceneToUnlock " + box, "wait 3.5");
+            return play.Run("send ShowAllScreens KubeGame", "send Box" + box + " Press", "wait 3.5");
         }
 
         /// <summary>Try-out as a parent, box A (Bear questions), then KubeGamePlay with the quiz opened.</summary>
@@ -52,7 +52,7 @@ namespace Kube.Tests
                 play.Run("load LoginScene", "send ShowAllScreens ScanGame");
                 Assert.Contains("\n  BoxScreenScan\n", play.Show());
                 Assert.Equal(GameSelection.Game.SCAN, GameSelection.gameSelected);
-                output = play.Run("send ShowAllScreens ChooseWhichSceneToUnlock D", "wait 3.5");
+                output = play.Run("send BoxD Press", "wait 3.5");
                 Assert.Contains("[scene] ScanGame\n", output);
                 Assert.Equal("Shapes", ScanSceneSaveSelection.scanGameFolderName);
             }

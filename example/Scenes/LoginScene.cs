@@ -60,13 +60,14 @@ namespace KubePlayer
             GameObject profile = Kit.Button("Profile", main.transform, "Profile").gameObject;
             GameObject home = Kit.Button("HomeButton", main.transform, "Home").gameObject;
             GameObject logout = Kit.Button("LogoutButton", main.transform, "Logout").gameObject;
-            Kit.Button("ScanGame", main.transform, "Scan");
-            Kit.Button("KubeGame", main.transform, "Kube");
+            Button scanGame = Kit.Button("ScanGame", main.transform, "Scan");
+            Button kubeGame = Kit.Button("KubeGame", main.transform, "Kube");
             GameObject options = ctx.Screen["ChooseLoginScreenOption"];
             GameObject facebook = Kit.Button("LoginWithFbButton", options.transform, "Facebook").gameObject;
             GameObject google = Kit.Button("LoginWithGoogleButton", options.transform, "Google").gameObject;
             Transform kube = ctx.Screen["BoxScreenKube"].transform;
             Button[] boxes = "ABCD".Select(b => Kit.Button("Box" + b, kube, "Box " + b)).ToArray();
+            Button[] scanBoxes = "ABCD".Select(b => Kit.Button("Box" + b, ctx.Screen["BoxScreenScan"].transform, "Box " + b)).ToArray();
             GameObject[] locks = Enumerable.Range(1, 5).Select(i => Kit.Image("lockImage" + i, kube, "Lock").gameObject).ToArray();
             GameObject models = Kit.Ui("ListOfAvailableModelsPanel", ctx.Screen["BoxScreenScan"].transform);
             GameObject loading = Kit.Text("LoadingText", canvas, "Loading...", false).gameObject;
@@ -87,6 +88,9 @@ namespace KubePlayer
                 "LoginWithFbButton", facebook, "LoginWithGoogleButton", google, "listKubeBoxButtons", boxes,
                 "lockImage1", locks[0], "lockImage2", locks[1], "lockImage3", locks[2], "lockImage4", locks[3], "lockImage5", locks[4],
                 "homeButton", home, "logoutScanGameMainScreen", logout);
+            scanGame.onClick.AddListener(ctx.Screens.ScanGame);
+            kubeGame.onClick.AddListener(ctx.Screens.KubeGame);
+            foreach (Button b in boxes.Concat(scanBoxes)) b.onClick.AddListener(() => ctx.Screens.ChooseWhichSceneToUnlock(b.name.Substring(3)));
             return ctx;
         }
     }
