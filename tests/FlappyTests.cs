@@ -16,7 +16,7 @@ namespace Kube.Tests
             ScoreManager.touchFlag = false; UIManager.IsCallByRestart = false; JetController.isclicked = false;
             var play = new Play();
             if (!story) PlayerPrefs.SetInt("StoryBoard" + scene + EmailLogin.currentUserId, 1);
-            play.Run("load " + scene, story ? "wait 0" : "send UiManager PlayAfterPause");
+            play.Run("load " + scene, story ? "wait 0" : "send PlayButton Press");
             return play;
         }
 
@@ -32,7 +32,6 @@ namespace Kube.Tests
         static bool Shown(string name) { return Play.Find(name).activeInHierarchy; }
         static string Sprite(string name) { return Play.Find(name).GetComponent<SpriteRenderer>().sprite.name; }
         static void Put(string name, float x) { Play.Find(name).transform.position = new Vector3(x, Y(name)); }
-        const string Board = "send \"StoryBoard Canvas(Clone)\" ";
         static bool Collider { get { return Play.Find("jet").GetComponent<PolygonCollider2D>().enabled; } }
 
         [Fact]
@@ -40,26 +39,26 @@ namespace Kube.Tests
         {
             EmailLogin.IndexOfScanScene = 3; // box A, as LoadQuestionsSet sets it
             using Play play = Level("FlappyBirdForest", true);
-            play.Run("send SceneSelection ChooseGirl", Board + "DisableStartingScreen");
+            play.Run("send GirlButton Press", "send StartButton Press");
             Assert.True(Sprite("jet") == "Flappy/JetGirl" && !Shown("ChoosePlayerPanel"));
             Assert.Contains("I love animals", Said("MessageText"));
-            for (int i = 0; i < 4; i++) play.Run(Board + "Messages");
+            for (int i = 0; i < 4; i++) play.Run("send StoryMessages Press");
             Assert.False(Shown("StoryMessages"));
             Assert.StartsWith("Tap to take control", Said("InstructionText"));
-            play.Run(Board + "InstrucionsScene", Board + "InstrucionsScene");
+            play.Run("send NextButton Press", "send NextButton Press");
             Assert.False(Shown("Instructions"));
 
-            play.Run("send UiManager PlayAfterPause");
+            play.Run("send PlayButton Press");
             Assert.True(Shown("TutorialPanel") && !Collider);
             string[] said = { "Let’s try doing it;", "Well done", "Hit the shape", "Oh oh!", "Collect this shape", "Bravo!!" };
             for (int i = 0; i < 6; i++)
             {
-                play.Run("send UiManager Playtutorial");
+                play.Run("send TutorialPanel Press");
                 Assert.False(Shown("TutorialPanel"));
                 Fly(play, 1.1f + 0.2f * i);
                 Assert.StartsWith(said[i], Said("TapMessages"));
             }
-            play.Run("send UiManager Playtutorial");
+            play.Run("send TutorialPanel Press");
             Assert.False(Shown("TutorialPanel"));
             Assert.True(JetController.isclicked && Collider);
 
@@ -82,19 +81,19 @@ namespace Kube.Tests
             Assert.Equal("1", Said("coinScore"));
             Assert.True(X("coin1") > X("coin4"));
 
-            play.Run("send UiManager PausePressed", "wait 1");
+            play.Run("send PauseButton Press", "wait 1");
             float y = Y("jet");
             Assert.True(Shown("PauseScreen"));
             play.Run("wait 1");
             Assert.Equal(y, Y("jet"));
-            play.Run("send UiManager PlayAfterPause");
+            play.Run("send ResumeButton Press");
             Assert.True(JetController.isclicked && !Shown("PauseScreen"));
 
             play.Run("contact jet Crane", "wait 0.4");
             Assert.False(Shown("GameOver"));
             play.Run("wait 0.2");
             Assert.Equal("Score :100", Said("Score"));
-            play.Run("send UiManager Retry");
+            play.Run("send RetryButton Press");
             Assert.True(ScoreManager.gameScore == 0 && Shown("MainScreen") && !Shown("ChoosePlayerPanel") && !Shown("GameOver"));
         }
 
@@ -176,7 +175,7 @@ namespace Kube.Tests
             play.Run("wait 0.5");
             Assert.True(Shown("GameOver") && !Collider);
 
-            play.Run("send UiManager SaveMe -5", "tap");
+            play.Run("send SaveMeButton Press", "tap");
             Assert.True(JetController.isclicked && !Shown("GameOver"));
             bool seen = false, hidden = false;
             for (int i = 0; i < 20; i++)
@@ -190,7 +189,7 @@ namespace Kube.Tests
             Assert.True(Collider && Play.Find("Flame").GetComponent<SpriteRenderer>().enabled);
             play.Run("contact jet Crane", "wait 0.5");
             Assert.True(Shown("GameOver") && !JetController.isclicked);
-            play.Run("send UiManager HomePressed");
+            play.Run("send HomeButton Press");
             Assert.True(UIManager.IsCallByRestart && Shown("MainScreen") && !Shown("GameOver"));
         }
 
@@ -201,7 +200,7 @@ namespace Kube.Tests
             Assert.False(string.IsNullOrEmpty(Said("QuestionText")));
             var shapes = Kit.Children(Play.Find("Collectables"));
             GameObject right = shapes.First(s => s.tag == "Coins");
-            play.Run("send Collectables PressContinue", "contact jet " + right.name);
+            play.Run("send ContinueButton Press", "contact jet " + right.name);
             Assert.Equal("1", Said("coinScore"));
             Assert.False(Shown("QuestionPanel"));
             for (int i = 0; i < 2; i++)

@@ -87,9 +87,16 @@ namespace KubePlayer
                 "choosePlayerPanel", choose, "Arrow", arrow, "TutorialPanel", tutorial, "TapMessages", tap);
             Kit.Add<JetController>(jet, "jumpForce", new Vector2(0, 250), "uiManagerObj", ui, "flag", flag);
             GameObject selection = Kit.Obj("SceneSelection");
-            Kit.Add<SceneSelection>(selection, "mainpanel", choose, "jet", jet, "jetSpriteBoy", boy, "jetsriteGirl", girl);
+            SceneSelection scenes = Kit.Add<SceneSelection>(selection, "mainpanel", choose, "jet", jet, "jetSpriteBoy", boy, "jetsriteGirl", girl);
             selection.AddComponent<BoxStatus>();
             selection.AddComponent<LoadLevel>();
+            float jetX = jet.transform.position.x;
+            foreach (var (parent, button, click) in new (Transform, string, Action)[] { (c, "PauseButton", ui.PausePressed), (main.transform, "PlayButton", ui.PlayAfterPause),
+                (pauseScreen.transform, "ResumeButton", ui.PlayAfterPause), (pauseScreen.transform, "RetryButton", ui.Retry), (pauseScreen.transform, "HomeButton", ui.HomePressed),
+                (pauseScreen.transform, "CityButton", scenes.City), (pauseScreen.transform, "ForestButton", scenes.Forest), (over.transform, "SaveMeButton", () => ui.SaveMe(jetX)),
+                (over.transform, "ShareButton", ui.ShareScores), (over.transform, "RetryButton", ui.Retry), (over.transform, "HomeButton", ui.HomePressed),
+                (c, "TutorialPanel", ui.Playtutorial), (choose.transform, "GirlButton", scenes.ChooseGirl), (choose.transform, "BoyButton", scenes.ChooseBoy) })
+                parent.Find(button).GetComponent<Button>().onClick.AddListener(click);
 
             string[] names = ObstacleNames(kind);
             GameObject obstacles = Row("Obstacles", "", 4, 2, 5, 0, (o, i) =>
@@ -112,14 +119,14 @@ namespace KubePlayer
             {
                 GameObject question = Kit.Ui("QuestionPanel", c, false);
                 Text riddle = Kit.Text("QuestionText", question.transform);
-                Kit.Button("ContinueButton", question.transform, "Continue");
+                Button next = Kit.Button("ContinueButton", question.transform, "Continue");
                 GameObject shapes = Row("Collectables", "shape", 4, 4.5f, 5, 0, (g, i) =>
                 {
                     g.AddComponent<CircleCollider2D>().isTrigger = true;
                     Kit.Add<CollectablesSpeed>(g, "speed", 0.04f, "coinsText", coinScore);
                 });
-                Kit.Add<collectables3D>(shapes, "coins", Kit.Children(shapes), "listOfTotalCollectableSprites", Shapes.Select(s => Kit.Sprite("Shapes/" + s)).ToArray(),
-                    "questionPanel", question, "questionText", riddle, "repositioningX", 7f, "speed", 0.04f, "maxY", 3f, "minY", -3f);
+                next.onClick.AddListener(Kit.Add<collectables3D>(shapes, "coins", Kit.Children(shapes), "listOfTotalCollectableSprites", Shapes.Select(s => Kit.Sprite("Shapes/" + s)).ToArray(),
+                    "questionPanel", question, "questionText", riddle, "repositioningX", 7f, "speed", 0.04f, "maxY", 3f, "minY", -3f).PressContinue);
                 return;
             }
             GameObject coins = Row("Coins", "coin", 4, 4.5f, 5, 0, (g, i) =>
@@ -180,13 +187,16 @@ namespace KubePlayer
             Text message = Kit.Text("MessageText", tracker.transform);
             GameObject instructions = Kit.Ui("Instructions", b, false);
             Text instruction = Kit.Text("InstructionText", instructions.transform);
-            Kit.Button("NextButton", instructions.transform, "Next");
+            Button next = Kit.Button("NextButton", instructions.transform, "Next");
             GameObject hint = Kit.Image("FirstTimeHint", b, "Story/TapHint", false).gameObject;
             GameObject start = Kit.Ui("StartingScreen", b, false);
-            Kit.Button("StartButton", start.transform, "Start");
-            Kit.Add<StoryBoardHandler>(board, "messagesTextDisplay", message, "instructionGamePlay2", instruction, "clickEventTracker", tracker,
+            Button startButton = Kit.Button("StartButton", start.transform, "Start");
+            StoryBoardHandler story = Kit.Add<StoryBoardHandler>(board, "messagesTextDisplay", message, "instructionGamePlay2", instruction, "clickEventTracker", tracker,
                 "instrusctionGameObject", instructions, "kiaanImage", kiaan, "kianSprites", Enumerable.Range(0, 4).Select(i => Kit.Sprite("Story/Kiaan" + i)).ToArray(),
                 "storyBoardInitalGameObject", hint, "StartingScreen", start);
+            tracker.GetComponent<Button>().onClick.AddListener(story.Messages);
+            next.onClick.AddListener(story.InstrucionsScene);
+            startButton.onClick.AddListener(story.DisableStartingScreen);
             return board;
         }
     }
