@@ -136,7 +136,7 @@ namespace Kube.Tests
                 play.Run("send SelfieControl show_selfy");
                 Assert.True(On("Selfiecam_takepic") && !On("screenshotbutton_custom") && !On("other"));
                 Play.Find("Main Camera").GetComponent<Camera>().clearFlags = CameraClearFlags.SolidColor;
-                string output = play.Run("send ScanGameManager ShareScreenshoot_custom", "wait 0.9");
+                string output = play.Run("send Selfiecam_takepic Press", "wait 0.9");
                 Assert.DoesNotContain("[screenshot]", output);
                 Assert.Equal(CameraClearFlags.Skybox, Play.Find("Main Camera").GetComponent<Camera>().clearFlags);
                 for (int i = 0; i < 5 && !output.Contains("[screenshot]"); i++) output = play.Run("wait 0.02");
@@ -148,7 +148,7 @@ namespace Kube.Tests
                 Assert.True(SaveImage.Instance.isImageAlreadyCaptured);
 
                 Play.Find("Main Camera").GetComponent<Camera>().clearFlags = CameraClearFlags.SolidColor;
-                play.Run("send ScanGameManager CloseScreenShot", "send SelfieControl hide_selfy");
+                play.Run("send CrossButton Press", "send Selfiecam_back Press");
                 Assert.True(!On("SelfieCanvas") && On("Dinosaur(Clone)") && On("other") && On("screenshotbutton_custom") && !On("Selfiecam_takepic"));
                 Assert.Equal(CameraClearFlags.Skybox, Play.Find("Main Camera").GetComponent<Camera>().clearFlags);
             }

@@ -109,13 +109,18 @@ namespace KubePlayer
             Transform bottom = ctx.Named["BottomPanel"].transform;
             Button shot = Kit.Button("screenshotbutton_custom", bottom, "Screenshot", false);
             Kit.Set(scanUi, "screenshotbutton_custom", shot);
-            Kit.Add<selfi_control>(Kit.Ui("SelfieControl", ui), "Selfiecam_switch", Kit.Button("Selfiecam_switch", bottom, "Switch", false),
+            selfi_control selfieControl = Kit.Add<selfi_control>(Kit.Ui("SelfieControl", ui), "Selfiecam_switch", Kit.Button("Selfiecam_switch", bottom, "Switch", false),
                 "Selfiecam_takepic", Kit.Button("Selfiecam_takepic", bottom, "Take picture", false), "Selfiecam_back", Kit.Button("Selfiecam_back", bottom, "Back", false),
                 "unlock", ctx.Named["unlockbutton_custom"], "screenshot", shot);
             GameObject selfie = Kit.Ui("SelfieCanvas", ui, false);
-            Kit.Add<SaveImage>(Kit.Obj("SaveImage"), "selfieCanvas", selfie, "capturedImage", Kit.Image("CapturedImage", selfie.transform),
+            SaveImage save = Kit.Add<SaveImage>(Kit.Obj("SaveImage"), "selfieCanvas", selfie, "capturedImage", Kit.Image("CapturedImage", selfie.transform),
                 "crossButton", Kit.Button("CrossButton", selfie.transform, "X").gameObject, "shareButton", Kit.Button("ShareButton", selfie.transform, "Share").gameObject);
             camera.AddComponent<ChangeCameraFlag>();
+            shot.onClick.AddListener(scanUi.ShareScreenshoot_custom);
+            selfieControl.Selfiecam_takepic.onClick.AddListener(scanUi.ShareScreenshoot_custom);
+            selfieControl.Selfiecam_back.onClick.AddListener(selfieControl.hide_selfy);
+            save.crossButton.GetComponent<Button>().onClick.AddListener(scanUi.CloseScreenShot);
+            save.shareButton.GetComponent<Button>().onClick.AddListener(scanUi.ShareScreenShoot);
         }
     }
 }
