@@ -115,7 +115,7 @@ namespace Kube.Tests
                 Transform list = Play.Find("ListOfAvailableModelsPanel").transform;
                 Assert.Equal(8, list.childCount);
                 Assert.Equal("Petra", list.GetChild(4).name);
-                play.Run("send Petra ScanModelSelected");
+                play.Run("send Petra Press");
                 Assert.Equal("Petra", ScanSingleModelScanButton.scanObjectName);
                 Assert.Equal(new[] { "Petra Target" }, Kit.Children(Play.Find("Targets(Clone)")).Where(g => g.activeSelf).Select(g => g.name));
                 play.Run("track \"Taj Mahal Target\"");
