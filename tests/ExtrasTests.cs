@@ -63,7 +63,7 @@ namespace Kube.Tests
         {
             using (var play = new Play())
             {
-                play.Run("load MatchingPieces", "send gettingdown move image2", "send image1 move", "send image3 moveobject");
+                play.Run("load MatchingPieces", "send gettingdown move image2", "send image1 Press", "send image3 moveobject");
                 Assert.Equal(new Vector3(300, 100, 0), Play.Find("image2").transform.position);
                 Assert.Equal(new Vector3(400, 300, 0), Play.Find("image1").transform.position);
                 Assert.Equal(147, Play.Find("image1").GetComponent<LayoutElement>().minWidth);
@@ -72,14 +72,14 @@ namespace Kube.Tests
                 new settingpos().settingposition();
                 Assert.Equal(new Vector3(10, 20, 0), Play.Find("image1").transform.position);
 
-                play.Run("send image3 move", "mouse 300 450", "send image3 moveobject", "send image3 checkformatch");
+                play.Run("send image3 Press", "drag image3 300 450");
                 GameObject image3 = Play.Find("image3");
                 Assert.Equal("Canvas", image3.transform.parent.name);
                 Assert.Equal(66, image3.GetComponent<LayoutElement>().flexibleHeight);
                 Assert.Equal(new Vector3(300, 450, 0), image3.transform.position);
                 Assert.Equal(Color.white, Play.Find("image3c").GetComponent<Image>().color);
 
-                play.Run("mouse 150.1 700", "send image1 moveobject", "send image1 checkformatch");
+                play.Run("drag image1 150.1 700");
                 Assert.Equal(Color.gray, Play.Find("image1c").GetComponent<Image>().color);
                 Assert.Null(GameObject.Find("image1"));
             }

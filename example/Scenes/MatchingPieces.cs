@@ -1,11 +1,14 @@
 using mapscripts;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 namespace KubePlayer
 {
     /// <summary>A scene of its own for the matching pieces: image1..image4 in scrollistpanel (image1 and image2
-    /// with matchingpos, image3 and image4 with matchingpos1), their targets image1c..image4c, and base.</summary>
+    /// with matchingpos, image3 and image4 with matchingpos1), their targets image1c..image4c, and base. A click on a
+    /// piece calls move; its event trigger calls moveobject while it is dragged and checkformatch where it is dropped.</summary>
     public static class MatchingPiecesScene
     {
         [Setup]
@@ -25,11 +28,28 @@ namespace KubePlayer
                     piece.GetComponent<Image>().sprite = Kit.Sprite("image" + i);
                     piece.transform.position = new Vector3(i * 150, 100, 0);
                     piece.gameObject.AddComponent<LayoutElement>();
-                    if (i <= 2) piece.onClick.AddListener(piece.gameObject.AddComponent<matchingpos>().move);
-                    else piece.onClick.AddListener(piece.gameObject.AddComponent<matchingpos1>().move);
+                    PieceTrigger trigger = piece.gameObject.AddComponent<PieceTrigger>();
+                    if (i <= 2)
+                    {
+                        matchingpos m = piece.gameObject.AddComponent<matchingpos>();
+                        piece.onClick.AddListener(m.move); trigger.drag.AddListener(m.moveobject); trigger.drop.AddListener(m.checkformatch);
+                    }
+                    else
+                    {
+                        matchingpos1 m = piece.gameObject.AddComponent<matchingpos1>();
+                        piece.onClick.AddListener(m.move); trigger.drag.AddListener(m.moveobject); trigger.drop.AddListener(m.checkformatch);
+                    }
                 }
                 Kit.Obj("gettingdown").AddComponent<gettingdown>();
             });
         }
+    }
+
+    /// <summary>The event trigger that the scene gives each piece: its Drag and EndDrag entries.</summary>
+    public sealed class PieceTrigger : MonoBehaviour, IDragHandler, IEndDragHandler
+    {
+        public UnityEvent drag = new UnityEvent(), drop = new UnityEvent();
+        public void OnDrag(PointerEventData data) { drag.Invoke(); }
+        public void OnEndDrag(PointerEventData data) { drop.Invoke(); }
     }
 }
