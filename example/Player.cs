@@ -206,12 +206,13 @@ namespace KubePlayer
             else foreach (var h in go.GetComponents<IPointerUpHandler>()) h.OnPointerUp(data);
         }
 
-        /// <summary>The active objects with what they show, one a line, indented by depth.</summary>
+        /// <summary>The active objects with what they show, one a line, indented by depth, then the skybox.</summary>
         public static string Show()
         {
             var sb = new StringBuilder();
             foreach (GameObject root in Engine.AllInHierarchyOrder().Where(g => g.transform.parent == null).ToList())
                 ShowTree(root, 0, sb);
+            if (RenderSettings.skybox != null) sb.Append("skybox ").Append(RenderSettings.skybox.name).Append('\n');
             return sb.ToString();
         }
 

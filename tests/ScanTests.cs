@@ -50,7 +50,7 @@ namespace Kube.Tests
                     string m = ScanGameScene.Models[level - 1];
                     Assert.Equal(new[] { m, m + "_1", "k_" + m }, new[] { "ImageTarget", "Models_1", "KubeModels" }
                         .SelectMany(set => Kit.Children(Play.Find(set)).Where(g => g.activeSelf).Select(g => g.name)));
-                    Assert.Equal("Skybox/" + skyboxes[level - 1], RenderSettings.skybox.name);
+                    Assert.EndsWith("\nskybox Skybox/" + skyboxes[level - 1] + "\n", play.Show());
                     Assert.Equal(level == 4, On("lock_diano"));
                     Assert.Equal(level == 5, On("lock_dodecahydron"));
                     Assert.Equal(level == 5, On("Canvas_dodeca_controller"));
