@@ -1,6 +1,5 @@
 using mapscripts;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
@@ -28,28 +27,20 @@ namespace KubePlayer
                     piece.GetComponent<Image>().sprite = Kit.Sprite("image" + i);
                     piece.transform.position = new Vector3(i * 150, 100, 0);
                     piece.gameObject.AddComponent<LayoutElement>();
-                    PieceTrigger trigger = piece.gameObject.AddComponent<PieceTrigger>();
-                    if (i <= 2)
-                    {
-                        matchingpos m = piece.gameObject.AddComponent<matchingpos>();
-                        piece.onClick.AddListener(m.move); trigger.drag.AddListener(m.moveobject); trigger.drop.AddListener(m.checkformatch);
-                    }
-                    else
-                    {
-                        matchingpos1 m = piece.gameObject.AddComponent<matchingpos1>();
-                        piece.onClick.AddListener(m.move); trigger.drag.AddListener(m.moveobject); trigger.drop.AddListener(m.checkformatch);
-                    }
+                    if (i <= 2) piece.onClick.AddListener(piece.gameObject.AddComponent<matchingpos>().move);
+                    else piece.onClick.AddListener(piece.gameObject.AddComponent<matchingpos1>().move);
+                    piece.gameObject.AddComponent<PieceTrigger>();
                 }
                 Kit.Obj("gettingdown").AddComponent<gettingdown>();
             });
         }
     }
 
-    /// <summary>The event trigger that the scene gives each piece: its Drag and EndDrag entries.</summary>
+    /// <summary>The event trigger that the scene gives each piece: its Drag entry calls the piece's moveobject,
+    /// its EndDrag entry its checkformatch.</summary>
     public sealed class PieceTrigger : MonoBehaviour, IDragHandler, IEndDragHandler
     {
-        public UnityEvent drag = new UnityEvent(), drop = new UnityEvent();
-        public void OnDrag(PointerEventData data) { drag.Invoke(); }
-        public void OnEndDrag(PointerEventData data) { drop.Invoke(); }
+        public void OnDrag(PointerEventData data) { gameObject.SendMessage("moveobject", null); }
+        public void OnEndDrag(PointerEventData data) { gameObject.SendMessage("checkformatch", null); }
     }
 }
