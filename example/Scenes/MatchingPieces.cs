@@ -1,11 +1,13 @@
 using mapscripts;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 namespace KubePlayer
 {
     /// <summary>A scene of its own for the matching pieces: image1..image4 in scrollistpanel (image1 and image2
-    /// with matchingpos, image3 and image4 with matchingpos1), their targets image1c..image4c, and base.</summary>
+    /// with matchingpos, image3 and image4 with matchingpos1), their targets image1c..image4c, and base. A click on a
+    /// piece calls move; its event trigger calls moveobject while it is dragged and checkformatch where it is dropped.</summary>
     public static class MatchingPiecesScene
     {
         [Setup]
@@ -27,9 +29,18 @@ namespace KubePlayer
                     piece.gameObject.AddComponent<LayoutElement>();
                     if (i <= 2) piece.onClick.AddListener(piece.gameObject.AddComponent<matchingpos>().move);
                     else piece.onClick.AddListener(piece.gameObject.AddComponent<matchingpos1>().move);
+                    piece.gameObject.AddComponent<PieceTrigger>();
                 }
                 Kit.Obj("gettingdown").AddComponent<gettingdown>();
             });
         }
+    }
+
+    /// <summary>The event trigger that the scene gives each piece: its Drag entry calls the piece's moveobject,
+    /// its EndDrag entry its checkformatch.</summary>
+    public sealed class PieceTrigger : MonoBehaviour, IDragHandler, IEndDragHandler
+    {
+        public void OnDrag(PointerEventData data) { gameObject.SendMessage("moveobject", null); }
+        public void OnEndDrag(PointerEventData data) { gameObject.SendMessage("checkformatch", null); }
     }
 }
