@@ -369,6 +369,7 @@ namespace UnityEngine
             foreach (GameObject r in Roots()) DestroyNow(r);
             pendingDestroys.RemoveAll(d => d.Key.destroyed);
             Application.SetLoaded(Array.IndexOf(BuildScenes, sceneName), sceneName);
+            RenderSettings.skybox = null; // a scene's lighting settings, the skybox among them, are its own
             Console.WriteLine("[scene] " + sceneName);
             Build(builders[sceneName]);
         }
