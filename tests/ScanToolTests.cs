@@ -149,7 +149,7 @@ namespace Kube.Tests
                 Assert.True(SaveImage.Instance.isImageAlreadyCaptured);
 
                 Play.Find("Main Camera").GetComponent<Camera>().clearFlags = CameraClearFlags.SolidColor;
-                play.Run("send CrossButton Press", "send Selfiecam_back Press");
+                play.Run("send ShareButton Press", "wait 0.1", "send CrossButton Press", "send Selfiecam_back Press");
                 Assert.True(!On("SelfieCanvas") && On("Dinosaur(Clone)") && On("other") && On("screenshotbutton_custom") && !On("Selfiecam_takepic"));
                 Assert.Equal(CameraClearFlags.Skybox, Play.Find("Main Camera").GetComponent<Camera>().clearFlags);
             }

@@ -44,7 +44,9 @@ public class SaveImage : MonoBehaviour {
 		picture.LoadImage(File.ReadAllBytes(path));
 		capturedImage.sprite = Sprite.Create(picture, new Rect(0, 0, picture.width, picture.height), new Vector2(0.5f, 0.5f));
 		selfieCanvas.SetActive(true);
-		dino = GameObject.FindWithTag("Model");
+		// A second capture (share) finds the model already hidden: the one hidden first is kept.
+		if (dino == null)
+			dino = GameObject.FindWithTag("Model");
 		SetDinoActive(false);
 		SelfieCanvasCrossAndShareButton(true);
 		AndroidJavaClass ajc = new AndroidJavaClass("com.share.shareapp.MainActivity");
