@@ -186,7 +186,7 @@ namespace Kube.Tests
                 play.Run("send ShowAllScreens LogOut", "send ShowAllScreens ChooseChildAsMember", "send ShowAllScreens PressLogInWithEmail");
                 LogIn(play, email, "pw1");
                 Assert.Contains("ParentPanel\n    " + id + "  (button)\n      Text  \"Kim\"", play.Show());
-                play.Run("send " + id + " CurrentChildInfo", "send ParentProfile GetDataFromParent");
+                play.Run("send " + id + " Press", "send ParentProfile GetDataFromParent");
                 Assert.True(Showing(play, "CustomizeExperienceforChild"));
                 Assert.Contains("ChildFirstName  [Kim]", play.Show());
                 play.Run("type ChildAge 8", "send ChildProfile CustomizeInformationForChild Continue");
@@ -202,7 +202,7 @@ namespace Kube.Tests
             using (var play = new Play())
             {
                 Verified(play);
-                play.Run("send ShowAllScreens LoadSerialKeyScreen", "type SerialKey ABCD-1234", "send SerialKeyScreen MatchKey");
+                play.Run("send ShowAllScreens LoadSerialKeyScreen", "type SerialKey ABCD-1234", "send NextButton Press");
                 Assert.Equal("Serial key is not valid", Message());
                 Assert.Contains("SerialKey  []", play.Show());
                 Assert.Contains("NextButton  (button)", play.Show());

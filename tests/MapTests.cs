@@ -52,7 +52,7 @@ namespace Kube.Tests
             using (var play = new Play())
             {
                 BoxA();
-                play.Run("load MAPAnimal", "send Lion SelectImage");
+                play.Run("load MAPAnimal", "send Lion Press");
                 Assert.Equal("Lion", Play.Find("StateText").GetComponent<Text>().text);
                 play.Run("drag Lion " + At(0, 55));
                 Assert.True(Play.Find("ErrorMessage").activeSelf);

@@ -75,13 +75,13 @@ namespace Kube.Tests
                 Assert.False(Interactable("unlockedButton"));
                 Assert.True(On("SeekingScreen"));
 
-                play.Run("send ScanGameManager LockSelected_NormalCameraEnbale", "wait 0.6");
+                play.Run("send lockbutton_custom Press", "wait 0.6");
                 Assert.Contains("\nDinosaur(Clone)\n", play.Show());
                 Assert.True(On("AnimationCanvas(Clone)") && On("AnimationCanvas_new(Clone)"));
                 Assert.False(On("SeekingScreen"));
                 Assert.Equal("FTUX3", Play.Find("FTU Images").GetComponent<Image>().sprite.name);
                 Assert.Equal(ScanGameMode.enumScanGameMode.WithoutAr, ScanGameMode.scanGameMode.enumScanGameModeObj);
-                play.Run("send ScanGameManager UnLockSelected_ARCameraEnable", "wait 1.6");
+                play.Run("send unlockbutton_custom Press", "wait 1.6");
                 Assert.Equal(ScanGameMode.enumScanGameMode.ArMode, ScanGameMode.scanGameMode.enumScanGameModeObj);
                 Assert.True(Interactable("unlockedButton") && !Interactable("lockButton"));
                 Assert.True(On("SeekingScreen") && !On("AnimationCanvas(Clone)"));
@@ -133,15 +133,15 @@ namespace Kube.Tests
             {
                 Animator right = Play.Find("RightPanel").GetComponent<Animator>(), bottom = Play.Find("BottomPanel").GetComponent<Animator>();
                 Assert.True(bottom.GetBool("Up") && right.GetBool("LeftRight") && !On("BottomPanelButton"));
-                play.Run("send ScanGameManager RightPanelVisible", "send ScanGameManager DownPanelInVisible", "send ScanGameManager TopPanelInVisible");
+                play.Run("send LeftSideInOutButton Press", "send ScanGameManager DownPanelInVisible", "send ScanGameManager TopPanelInVisible");
                 Assert.True(!right.GetBool("LeftRight") && !bottom.GetBool("Up") && On("BottomPanelButton") && On("TopPanelButton"));
                 Assert.False(On("SpeachBaloon"));
 
-                play.Run("send ScanMenuController PressMenuButton");
+                play.Run("send MenuButton Press");
                 Assert.True(On("MainScreen") && right.GetBool("LeftRight") && !On("BottomPanelButton") && !On("LeftSideInOutButton"));
                 play.Run("send ScanMenuController ScanGameButtonAfterMenuButton");
                 Assert.True(On("BottomPanelButton") && On("LeftSideInOutButton"));
-                play.Run("send ScanMenuController ProfileButtonClicked");
+                play.Run("send ProfileButton Press");
                 Assert.False(On("LeftSideInOutButton"));
                 play.Run("send ScanMenuController SkipButtonsOnProfilesScreens");
                 Assert.True(On("LeftSideInOutButton"));

@@ -20,9 +20,9 @@ namespace KubePlayer
             KubeServer.Server.Start(constants.Url_Server);
             Resources.Register("Extra/ChildButton", () =>
             {
-                GameObject button = Kit.Button("ChildButton", null, "Child").gameObject;
-                button.AddComponent<SelectChildInformation>();
-                return button;
+                Button button = Kit.Button("ChildButton", null, "Child");
+                button.onClick.AddListener(button.gameObject.AddComponent<SelectChildInformation>().CurrentChildInfo);
+                return button.gameObject;
             });
             LoginScene.Parts.Add(Build);
         }
@@ -50,8 +50,9 @@ namespace KubePlayer
             ctx.Screen["MainScreen"].transform.Find("LogoutButton").GetComponent<Button>().onClick.AddListener(check.PressCancel);
 
             Transform serial = ctx.Screen["SerialKeyScreen"].transform;
-            SerialKeyMatching keys = Kit.Add<SerialKeyMatching>(serial.gameObject, "firstValue", Kit.Field("SerialKey", serial),
-                "NextButton", Kit.Button("NextButton", serial, "Next").gameObject);
+            Button next = Kit.Button("NextButton", serial, "Next");
+            SerialKeyMatching keys = Kit.Add<SerialKeyMatching>(serial.gameObject, "firstValue", Kit.Field("SerialKey", serial), "NextButton", next.gameObject);
+            next.onClick.AddListener(keys.MatchKey);
 
             Kit.Add<EmailLogin>(Kit.Obj("EmailLogin"),
                 "signUpEmail", Kit.Field("SignUpEmail", ctx.Screen["SignUpForParent"].transform),

@@ -40,7 +40,11 @@ namespace KubePlayer
                 GameObject parentList = Kit.Ui("ParentScrollList", panel.transform);
                 GameObject list = Kit.Ui("ScrollListObjects", panel.transform);
                 foreach (string p in pieces)
-                    Kit.Button(p, parentList.transform).gameObject.AddComponent<DefaultClickOnImage>().GetComponent<Image>().sprite = Kit.Sprite("Map/" + p);
+                {
+                    Button piece = Kit.Button(p, parentList.transform);
+                    piece.onClick.AddListener(piece.gameObject.AddComponent<DefaultClickOnImage>().SelectImage);
+                    piece.GetComponent<Image>().sprite = Kit.Sprite("Map/" + p);
+                }
 
                 Image map = Kit.Image("Map", c, "Map/" + scene);
                 map.transform.localPosition = new Vector3(120, 0, 0);

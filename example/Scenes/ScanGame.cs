@@ -107,7 +107,7 @@ namespace KubePlayer
             GameObject topButton = Btn("TopPanelButton", ui, true).gameObject, bottomButton = Btn("BottomPanelButton", ui, true).gameObject;
             GameObject leftButton = Btn("LeftSideInOutButton", ui, true).gameObject;
             Button profile = Btn("ProfileButton", ui, true);
-            Btn("MenuButton", ui, true);
+            Button menuButton = Btn("MenuButton", ui, true);
             GameObject seeking = Ui("SeekingScreen", false), toggle = Ui("Toggle_screen", true);
             Image ftuBox = Kit.Image("FTU Panel", ui);
             ctx.N(Kit.Image("FTU Images", ftuBox.transform).gameObject);
@@ -129,7 +129,7 @@ namespace KubePlayer
                 "backbutton_custom", back, "lockbutton_custom", lockCustom, "unlockbutton_custom", unlockCustom,
                 "CaptureImageBubble", capture, "seekingScreen", seeking, "Toggle_screen", toggle, "debugText", debug);
             Kit.Add<New_ngui_script>(manager, "maincamera", normalCamera, "speachbaloon", speech, "capturebaloon", capture);
-            Kit.Add<ScanPanelSwipeDetection>(manager, "rightPanel", right, "bottomPanel", bottom, "topPannel", top, "topPannel_dodecahdron", topDodeca,
+            ScanPanelSwipeDetection panels = Kit.Add<ScanPanelSwipeDetection>(manager, "rightPanel", right, "bottomPanel", bottom, "topPannel", top, "topPannel_dodecahdron", topDodeca,
                 "debugText", debug, "topPanelButton", topButton, "bottomPanelButton", bottomButton, "topPanelParent", top.gameObject, "speechBubble", speech);
             // After ScanGameManager, whose Awake turns the camera without AR off before this wakes.
             Kit.Set(scanUi, "switchBetweenCamera", Kit.Add<SwitchBetweenCamera>(normalCamera, "cameraTextureRear", rear));
@@ -139,9 +139,17 @@ namespace KubePlayer
             Kit.Add<Skybox_Controller>(ctx.N(Kit.Obj("Skybox_Controller")), "skybox_53", Kit.Material("Skybox/53"),
                 "skybox_54", Kit.Material("Skybox/54"), "skybox_55", Kit.Material("Skybox/55"), "skybox_nil", Kit.Material("Skybox/nil"));
             Kit.Add<Active_inactive_control>(ctx.N(Kit.Obj("Active_inactive_control")), "lock_diano", lockDiano, "lock_dodecahydron", lockDodeca);
-            Kit.Add<ScanMenuController>(ctx.N(Kit.Obj("ScanMenuController")), "bottomSideInOutButton", bottomButton,
+            ScanMenuController menuController = Kit.Add<ScanMenuController>(ctx.N(Kit.Obj("ScanMenuController")), "bottomSideInOutButton", bottomButton,
                 "leftSideInOutButton", leftButton, "rightSideAnimator", right, "leftSidePanle", right.gameObject);
             ctx.N(Kit.Obj("ScanSceneLoadSelection")).AddComponent<ScanSceneLoadSelection>();
+            foreach (Button b in new[] { lockButton, lockCustom, lockDiano, lockDodeca }) b.onClick.AddListener(scanUi.LockSelected_NormalCameraEnbale);
+            foreach (Button b in new[] { unlockedButton, unlockCustom }) b.onClick.AddListener(scanUi.UnLockSelected_ARCameraEnable);
+            back.onClick.AddListener(scanUi.LoginScene);
+            topButton.GetComponent<Button>().onClick.AddListener(panels.TopPanelVisible);
+            bottomButton.GetComponent<Button>().onClick.AddListener(panels.DownPanelVisible);
+            leftButton.GetComponent<Button>().onClick.AddListener(panels.RightPanelVisible);
+            menuButton.onClick.AddListener(menuController.PressMenuButton);
+            profile.onClick.AddListener(menuController.ProfileButtonClicked);
 
             foreach (Action<Context> part in Parts) part(ctx);
             // Placeholders for the selfie and screenshot buttons that lock and unlock switch, unless a part gave them.
