@@ -13,12 +13,7 @@ namespace UnityEngine
     {
         public float orthographicSize = 5f;
         public float fieldOfView = 60f;
-        public bool orthographic = true;
         public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-        public Color backgroundColor = Color.black;
-        public float depth;
-        public int cullingMask = -1;
-        public float nearClipPlane = 0.3f, farClipPlane = 1000f;
 
         public static Camera main
         {
@@ -67,9 +62,7 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
-        public Texture2D texture = new Texture2D();
-        public Rect rect = new Rect(0, 0, 1, 1);
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture, rect = rect, name = texture?.name }; }
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { name = texture?.name }; }
     }
 
     public class Material : Object
@@ -92,8 +85,6 @@ namespace UnityEngine
     public class Renderer : Component
     {
         public bool enabled = true;
-        public int sortingOrder;
-        public string sortingLayerName = "Default";
         internal Material sharedMaterialValue = new Material();
         bool ownMaterial;
         /// <summary>Reading material gives the renderer its own copy, as Unity does.</summary>
@@ -112,7 +103,6 @@ namespace UnityEngine
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX, flipY;
     }
     public class MeshRenderer : Renderer { }
     public class SkinnedMeshRenderer : Renderer { }
@@ -120,12 +110,10 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        public float speed = 1f;
-        public string lastTrigger;
         public void SetBool(string name, bool value) { parameters[name] = value; }
         public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && (bool)v; }
         public void SetInteger(string name, int value) { parameters[name] = value; }
-        public void SetTrigger(string name) { parameters[name] = "trigger"; lastTrigger = name; }
+        public void SetTrigger(string name) { parameters[name] = "trigger"; }
         /// <summary>The parameters as set, for the player's `show`.</summary>
         public IReadOnlyDictionary<string, object> Parameters { get { return parameters; } }
     }
@@ -136,23 +124,10 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f;
-        public float pitch = 1f;
-        public bool mute, loop, playOnAwake = true;
+        public bool mute;
         public bool isPlaying { get; private set; }
-        public float time;
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
-    }
-
-    public class Light : Behaviour
-    {
-        public Color color = Color.white;
-        public float intensity = 1f;
-    }
-
-    public class Skybox : Behaviour
-    {
-        public Material material;
     }
 
     public static class RenderSettings
@@ -162,18 +137,10 @@ namespace UnityEngine
 
     public class CanvasGroup : Behaviour
     {
-        public float alpha = 1f;
-        public bool interactable = true;
         public bool blocksRaycasts = true;
     }
 
-    public enum RenderMode { ScreenSpaceOverlay }
-    public class Canvas : Behaviour
-    {
-        public RenderMode renderMode;
-        public Camera worldCamera;
-        public int sortingOrder;
-    }
+    public class Canvas : Behaviour { }
 
     public enum ForceMode2D { Force, Impulse }
 
@@ -182,10 +149,8 @@ namespace UnityEngine
         public Vector2 velocity;
         public float gravityScale = 1f;
         public float mass = 1f;
-        public float angularVelocity;
         public bool isKinematic;
         public bool simulated = true;
-        public bool freezeRotation;
         public void AddForce(Vector2 force) { AddForce(force, ForceMode2D.Force); }
         public void AddForce(Vector2 force, ForceMode2D mode)
         {
@@ -245,8 +210,8 @@ namespace UnityEngine
     {
         public bool isTrigger;
     }
-    public class BoxCollider2D : Collider2D { public Vector2 size = Vector2.one; }
-    public class CircleCollider2D : Collider2D { public float radius = 0.5f; }
+    public class BoxCollider2D : Collider2D { }
+    public class CircleCollider2D : Collider2D { }
     public class PolygonCollider2D : Collider2D { }
     public class Collider : Behaviour { public bool isTrigger; }
     public class BoxCollider : Collider { }
