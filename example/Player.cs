@@ -161,7 +161,7 @@ namespace KubePlayer
         static void Type(GameObject go, string text)
         {
             InputField field = go.GetComponent<InputField>();
-            if (field != null) { field.text = text; field.onEndEdit.Invoke(text); return; }
+            if (field != null) { field.text = text; return; }
             var label = go.GetComponent<UILabel>();
             if (label != null) { label.text = text; return; }
             Text t = go.GetComponent<Text>() ?? throw new Exception(go.name + " has no input field");

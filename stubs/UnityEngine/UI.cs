@@ -12,11 +12,6 @@ namespace UnityEngine.Events
         public void AddListener(Action a) { listeners.Add(a); }
         public void Invoke() { foreach (Action a in listeners.ToArray()) a(); }
     }
-    public class UnityEvent<T>
-    {
-        readonly List<Action<T>> listeners = new List<Action<T>>();
-        public void Invoke(T value) { foreach (Action<T> a in listeners.ToArray()) a(value); }
-    }
 }
 
 namespace UnityEngine
@@ -41,27 +36,20 @@ namespace UnityEngine.UI
     public class Graphic : UIBehaviour
     {
         public Color color = Color.white;
-        public bool raycastTarget = true;
-        public Material material;
     }
     public class MaskableGraphic : Graphic { }
 
     public class Text : MaskableGraphic
     {
         public string text = "";
-        public int fontSize = 14;
-        public Font font;
     }
-    public class Font : Object { }
 
     public class Image : MaskableGraphic
     {
         public enum Type { Simple, Filled }
         public Sprite sprite;
-        public Sprite overrideSprite;
         public float fillAmount = 1f;
         public Type type;
-        public bool preserveAspect;
     }
     public class RawImage : MaskableGraphic
     {
@@ -71,7 +59,6 @@ namespace UnityEngine.UI
     public class Selectable : UIBehaviour
     {
         public bool interactable = true;
-        public Graphic targetGraphic;
     }
 
     public class Button : Selectable
@@ -84,25 +71,18 @@ namespace UnityEngine.UI
 
     public class InputField : Selectable
     {
-        public enum ContentType { Standard }
         string textValue = "";
         public Text textComponent;
-        public Graphic placeholder;
-        public ContentType contentType;
-        public int characterLimit;
-        public UnityEvent<string> onValueChanged = new UnityEvent<string>();
-        public UnityEvent<string> onEndEdit = new UnityEvent<string>();
         public string text
         {
             get { return textValue; }
-            set { textValue = value ?? ""; if (textComponent != null) textComponent.text = textValue; onValueChanged.Invoke(textValue); }
+            set { textValue = value ?? ""; if (textComponent != null) textComponent.text = textValue; }
         }
     }
 
     public class LayoutElement : UIBehaviour
     {
-        public bool ignoreLayout;
-        public float minWidth = -1, minHeight = -1, preferredWidth = -1, preferredHeight = -1, flexibleWidth = -1, flexibleHeight = -1;
+        public float minWidth = -1, minHeight = -1, flexibleWidth = -1, flexibleHeight = -1;
     }
 }
 
@@ -123,10 +103,7 @@ namespace UnityEngine.EventSystems
         public Camera pressEventCamera;
     }
 
-    public class EventSystem : MonoBehaviour
-    {
-        public GameObject currentSelectedGameObject;
-    }
+    public class EventSystem : MonoBehaviour { }
 
     public interface IEventSystemHandler { }
     public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
