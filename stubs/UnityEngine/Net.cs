@@ -18,26 +18,22 @@ namespace UnityEngine
         public void AddField(string name, string value) { fields.Add(new KeyValuePair<string, string>(name, value ?? "")); }
     }
 
-    public sealed class WWW : IDisposable
+    public sealed class WWW
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(20) };
         readonly Task task;
-        public string url { get; private set; }
         public string text { get; private set; } = "";
-        public byte[] bytes { get; private set; } = new byte[0];
         public string error { get; private set; }
 
         public WWW(string url, WWWForm form)
         {
-            this.url = url;
             task = Task.Run(async () =>
             {
                 try
                 {
                     HttpResponseMessage r = form == null ? await client.GetAsync(url)
                         : await client.PostAsync(url, new FormUrlEncodedContent(form.fields));
-                    bytes = await r.Content.ReadAsByteArrayAsync();
-                    text = Encoding.UTF8.GetString(bytes);
+                    text = Encoding.UTF8.GetString(await r.Content.ReadAsByteArrayAsync());
                     if (!r.IsSuccessStatusCode) error = (int)r.StatusCode + " " + r.ReasonPhrase;
                 }
                 catch (Exception e) { error = e.Message; }
@@ -45,7 +41,6 @@ namespace UnityEngine
         }
         /// <summary>Blocks until the answer is in (used by the player between frames).</summary>
         public void Wait() { task.Wait(); }
-        public void Dispose() { }
     }
 
     public sealed class Ping
@@ -53,13 +48,11 @@ namespace UnityEngine
         /// <summary>The player's setting: an address the scripts name, pinged at another (this machine).</summary>
         public static readonly Dictionary<string, string> AddressMap = new Dictionary<string, string>();
         readonly Task<long> task;
-        public string ip { get; private set; }
         /// <summary>Waits for the answer (frames outrun real time); done only once a reply came, as in Unity.</summary>
         public bool isDone { get { return task.Result >= 0; } }
 
         public Ping(string address)
         {
-            ip = address;
             string target = AddressMap.TryGetValue(address, out string mapped) ? mapped : address;
             task = Task.Run(() =>
             {
@@ -91,7 +84,7 @@ namespace UnityEngine
         public JavaClassAttribute(string name) { Name = name; }
     }
 
-    public class AndroidJavaObject : IDisposable
+    public class AndroidJavaObject
     {
         protected readonly Type type;
         internal readonly object instance;
@@ -131,7 +124,6 @@ namespace UnityEngine
 
         public T CallStatic<T>(string method, params object[] args) { return Invoke<T>(type, null, method, args); }
         public T GetStatic<T>(string field) { return Read<T>(type, null, field); }
-        public void Dispose() { }
     }
 
     public class AndroidJavaClass : AndroidJavaObject
