@@ -69,13 +69,10 @@ namespace UnityEngine
         public static float deltaTime { get; private set; } = Engine.FrameTime;
         public static float fixedTime { get { return time; } }
         public static float fixedDeltaTime { get; set; } = Engine.FrameTime;
-        public static float unscaledTime { get; private set; }
-        public static float timeScale { get; set; } = 1f;
         internal static void Advance(float step)
         {
-            deltaTime = step * timeScale;
+            deltaTime = step;
             time += deltaTime;
-            unscaledTime += step;
         }
     }
 
