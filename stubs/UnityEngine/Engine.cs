@@ -416,12 +416,7 @@ namespace UnityEngine
         {
             var go = new GameObject(source.name, false) { tag = source.tag, layer = source.layer };
             go.activeSelfFlag = source.activeSelfFlag;
-            if (source.transform is RectTransform srt)
-            {
-                UseRectTransform(go);
-                var rt = (RectTransform)go.transform;
-                rt.sizeDelta = srt.sizeDelta; rt.anchorMin = srt.anchorMin; rt.anchorMax = srt.anchorMax; rt.pivot = srt.pivot;
-            }
+            if (source.transform is RectTransform) UseRectTransform(go);
             Transform t = go.transform, st = source.transform;
             t.localPos = st.localPos; t.localScaleValue = st.localScaleValue; t.localRot = st.localRot; t.localEuler = st.localEuler;
             if (parent != null) { RemoveRoot(go); t.parentRef = parent; parent.children.Add(t); }
