@@ -414,7 +414,7 @@ namespace UnityEngine
 
         static GameObject CopyTree(GameObject source, Dictionary<object, object> map, Transform parent)
         {
-            var go = new GameObject(source.name, false) { tag = source.tag, layer = source.layer };
+            var go = new GameObject(source.name, false) { tag = source.tag };
             go.activeSelfFlag = source.activeSelfFlag;
             if (source.transform is RectTransform) UseRectTransform(go);
             Transform t = go.transform, st = source.transform;
