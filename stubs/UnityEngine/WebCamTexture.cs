@@ -5,8 +5,7 @@ namespace UnityEngine
 {
     public class WebCamTexture : Texture
     {
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; Console.WriteLine("[device camera] plays"); }
-        public void Stop() { isPlaying = false; Console.WriteLine("[device camera] stops"); }
+        public void Play() { Console.WriteLine("[device camera] plays"); }
+        public void Stop() { Console.WriteLine("[device camera] stops"); }
     }
 }
