@@ -300,8 +300,6 @@ namespace UnityEngine
                 if (!mb.started && mb.enabledFlag && !mb.destroyed && mb.gameObject.activeInHierarchy && mb.awoken) { mb.started = true; Call(mb, "Start"); }
             foreach (MonoBehaviour mb in all)
                 if (mb.started && mb.enabledFlag && !mb.destroyed && mb.gameObject.activeInHierarchy) Call(mb, "Update");
-            foreach (MonoBehaviour mb in all)
-                if (mb.started && mb.enabledFlag && !mb.destroyed && mb.gameObject.activeInHierarchy) Call(mb, "LateUpdate");
 
             foreach (Invocation i in invokes.Where(i => i.due <= Time.time + 1e-4f).OrderBy(i => i.due).ToList())
             {
@@ -320,8 +318,6 @@ namespace UnityEngine
                 if (!Waiting(c)) Step(c);
             }
 
-            foreach (MonoBehaviour mb in all)
-                if (mb.started && mb.enabledFlag && !mb.destroyed && mb.gameObject.activeInHierarchy) Call(mb, "FixedUpdate");
             Physics2D.Step();
 
             foreach (var d in pendingDestroys.Where(d => d.Value <= Time.time + 1e-4f).ToList())
