@@ -243,7 +243,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            var c = new Coroutine { owner = owner, root = routine };
+            var c = new Coroutine { owner = owner };
             c.stack.Push(routine);
             coroutines.Add(c);
             Step(c);
@@ -261,9 +261,7 @@ namespace UnityEngine
             if (w == null) return false;
             if (w is WaitForSeconds ws) return Time.time + 1e-4f < c.resumeAt;
             if (w is AsyncOperation op) return !op.isDone;
-            if (w is Coroutine inner) return !inner.done;
             if (w is WWW www) { www.Wait(); return false; }
-            if (w is CustomYieldInstruction cy) return cy.keepWaiting;
             return false;
         }
 
@@ -486,8 +484,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal IEnumerator root;
-        internal string methodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitingFor;
         internal float resumeAt;
@@ -500,13 +496,6 @@ namespace UnityEngine
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
-    }
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public void Reset() { }
     }
     public class AsyncOperation : YieldInstruction
     {

@@ -237,11 +237,7 @@ namespace UnityEngine
             MethodInfo m = Engine.FindMethod(GetType(), methodName, value);
             if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started"); return null; }
             object[] args = m.GetParameters().Length == 0 ? null : new[] { Engine.ConvertArgument(value, m.GetParameters()[0].ParameterType) };
-            var routine = m.Invoke(this, args) as IEnumerator;
-            if (routine == null) return null;
-            Coroutine c = Engine.StartCoroutine(this, routine);
-            if (c != null) c.methodName = methodName;
-            return c;
+            return Engine.StartCoroutine(this, m.Invoke(this, args) as IEnumerator);
         }
         public void StopAllCoroutines() { Engine.StopCoroutines(this, c => true); }
     }
