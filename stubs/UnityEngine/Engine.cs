@@ -93,17 +93,10 @@ namespace UnityEngine
             return m;
         }
 
-        public static object Call(MonoBehaviour mb, string name)
+        public static void Call(MonoBehaviour mb, string name)
         {
             MethodInfo m = Message(mb.GetType(), name);
-            if (m == null) return null;
-            try
-            {
-                object result = m.Invoke(mb, null);
-                if (result is IEnumerator routine) StartCoroutine(mb, routine);
-                return result;
-            }
-            catch (TargetInvocationException e) { Report(e.InnerException, mb, name); return null; }
+            if (m != null) Invoke(mb, m, null);
         }
 
         /// <summary>Sends a message with one argument (collisions, triggers) if the script has it.</summary>
