@@ -187,13 +187,12 @@ namespace UnityEngine
             Send(b, a, ca, trigger);
         }
 
-        /// <summary>3D colliders on both: OnTriggerEnter(Collider) or OnCollisionEnter(Collision).</summary>
+        /// <summary>3D colliders on both: OnCollisionEnter(Collision).</summary>
         static void Send3D(GameObject to, Collider other)
         {
             if (to.destroyed || !to.activeInHierarchy) return;
-            bool trigger = other.isTrigger || to.GetComponent<Collider>().isTrigger;
             foreach (MonoBehaviour mb in to.GetComponents<MonoBehaviour>())
-                if (mb.enabled) Engine.Call(mb, trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? other : (object)new Collision { collider = other });
+                if (mb.enabled) Engine.Call(mb, "OnCollisionEnter", new Collision { collider = other });
         }
 
         static void Send(GameObject to, GameObject other, Collider2D otherCollider, bool trigger)
@@ -213,7 +212,7 @@ namespace UnityEngine
     public class BoxCollider2D : Collider2D { }
     public class CircleCollider2D : Collider2D { }
     public class PolygonCollider2D : Collider2D { }
-    public class Collider : Behaviour { public bool isTrigger; }
+    public class Collider : Behaviour { }
     public class BoxCollider : Collider { }
 
     public class Collision
