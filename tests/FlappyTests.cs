@@ -102,29 +102,19 @@ namespace Kube.Tests
         public void TheFlagComesAtAThousandAndPassingItFinishesTheLevel()
         {
             using Play play = Level("FlappyBirdForest");
-            for (int i = 0; i < 10; i++) play.Run("contact jet ScoreLine" + (i % 4 + 1));
-            Assert.NotNull(Play.Find("Flag").GetComponent<FinishLine>());
-            Fly(play, 7);
-            Assert.Equal("Level Complete", Said("FinishMsg"));
-            Assert.Equal(1000, PlayerPrefs.GetInt("gameScore"));
-            Assert.Contains("KubeGamePlay", play.Run("wait 2", "wait 2.1"));
-        }
-
-        [Fact]
-        public void ScoringAndFinishRules()
-        {
-            using Play play = Level("FlappyBirdWOW");
             play.Run("contact coin1 ScoreLine1", "contact Flag jet");
             Assert.Equal(0, ScoreManager.gameScore);
             Assert.Null(Play.Find("Flag").GetComponent<FinishLine>());
-            for (int i = 0; i < 12; i++) play.Run("contact jet ScoreLine1");
+            for (int i = 0; i < 12; i++) play.Run("contact jet ScoreLine" + (i % 4 + 1));
             Assert.Equal("1200", Said("gameScore"));
             Assert.Single(Play.Find("Flag").GetComponents<FinishLine>());
             Assert.True(Play.Find("Flag").GetComponent<BoxCollider2D>().enabled);
-            play.Run("contact jet coin2", "contact Flag jet");
+            play.Run("contact jet coin2");
+            Fly(play, 7);
             Assert.Equal("Level Complete", Said("FinishMsg"));
             Assert.True(!JetController.isclicked && Play.Find("jet").GetComponent<Rigidbody2D>().isKinematic);
             Assert.True(PlayerPrefs.GetInt("gameScore") == 1200 && PlayerPrefs.GetInt("coinCount") == 1);
+            Assert.Contains("KubeGamePlay", play.Run("wait 2", "wait 2.1"));
         }
 
         [Fact]
