@@ -21,20 +21,6 @@ namespace Kube.Tests
         static bool Interactable(string name) { return Play.Find(name).GetComponent<Button>().interactable; }
 
         [Fact]
-        public void DodecahedronSelectorReloadsWithItsModelCanvasAndLockButton()
-        {
-            using (Play play = Scan("Shapes", 1))
-            {
-                Assert.Contains("[scene] ScanGame", play.Run("send ScanGameManager dodecahydron_selected"));
-                string show = play.Show();
-                Assert.Contains("\nImageTarget\n  Dodecahedron\nModels_1\n  Dodecahedron_1\nKubeModels\n  k_Dodecahedron\nCanvas_dodeca_controller\n", show);
-                Assert.Contains("lock_dodecahydron", show);
-                Assert.DoesNotContain("lock_diano", show);
-                Assert.Equal("Skybox/55", RenderSettings.skybox.name);
-            }
-        }
-
-        [Fact]
         public void EachLevelTurnsOnExactlyItsModelInEachSetWithItsSkyboxAndLockButtons()
         {
             string[] skyboxes = { "54", "53", "nil", "53", "55", "53", "55" };
