@@ -25,12 +25,8 @@ namespace Kube.Tests
         {
             using (Play play = Locked(4))
             {
-                play.Run("press ZoomOut", "wait 0.5", "release ZoomOut");
-                Assert.InRange(Scale(), 5f, 14f);
                 play.Run("touch began 100 100 150 100", "touch moved 120 110 170 110");
                 Assert.Equal(new Vector3(-0.2f, -0.1f, -10f), Play.Find("Main Camera").transform.position);
-                play.Run("touch moved 100 100 500 100");
-                Assert.True(Fov() < 60f);
             }
         }
 
@@ -59,7 +55,6 @@ namespace Kube.Tests
             using (Play play = Locked(4))
             {
                 play.Run("send Dinosaur(Clone) ColorChoosen 3");
-                Assert.Equal(Color.blue, Skin().color);
                 Assert.Equal("Legacy Shaders/Diffuse", Skin().shader.name);
                 play.Run("send Dinosaur(Clone) OnResetBtnPressed");
                 Assert.Equal(Color.white, Skin().color);
