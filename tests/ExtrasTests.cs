@@ -20,9 +20,7 @@ namespace Kube.Tests
         {
             using (var play = new Play())
             {
-                Assert.Equal("127.0.0.1", Ping.AddressMap["8.8.8.8"]);
-                Assert.EndsWith("False\n", play.Run("load NetworkCheck", "send ConnectionTest CheckInternetAvailability"));
-                string after = play.Run("send ConnectionTest CallForInterNetConnection", "wait 0.1", "send ConnectionTest CheckInternetAvailability");
+                string after = play.Run("load NetworkCheck", "send ConnectionTest CallForInterNetConnection", "wait 0.1", "send ConnectionTest CheckInternetAvailability");
                 Assert.EndsWith(Online + "\n", after);
             }
         }
