@@ -93,17 +93,10 @@ namespace UnityEngine
             return m;
         }
 
-        public static object Call(MonoBehaviour mb, string name)
+        public static void Call(MonoBehaviour mb, string name)
         {
             MethodInfo m = Message(mb.GetType(), name);
-            if (m == null) return null;
-            try
-            {
-                object result = m.Invoke(mb, null);
-                if (result is IEnumerator routine) StartCoroutine(mb, routine);
-                return result;
-            }
-            catch (TargetInvocationException e) { Report(e.InnerException, mb, name); return null; }
+            if (m != null) Invoke(mb, m, null);
         }
 
         /// <summary>Sends a message with one argument (collisions, triggers) if the script has it.</summary>
@@ -243,7 +236,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            var c = new Coroutine { owner = owner, root = routine };
+            var c = new Coroutine { owner = owner };
             c.stack.Push(routine);
             coroutines.Add(c);
             Step(c);
@@ -261,9 +254,7 @@ namespace UnityEngine
             if (w == null) return false;
             if (w is WaitForSeconds ws) return Time.time + 1e-4f < c.resumeAt;
             if (w is AsyncOperation op) return !op.isDone;
-            if (w is Coroutine inner) return !inner.done;
             if (w is WWW www) { www.Wait(); return false; }
-            if (w is CustomYieldInstruction cy) return cy.keepWaiting;
             return false;
         }
 
@@ -300,8 +291,6 @@ namespace UnityEngine
                 if (!mb.started && mb.enabledFlag && !mb.destroyed && mb.gameObject.activeInHierarchy && mb.awoken) { mb.started = true; Call(mb, "Start"); }
             foreach (MonoBehaviour mb in all)
                 if (mb.started && mb.enabledFlag && !mb.destroyed && mb.gameObject.activeInHierarchy) Call(mb, "Update");
-            foreach (MonoBehaviour mb in all)
-                if (mb.started && mb.enabledFlag && !mb.destroyed && mb.gameObject.activeInHierarchy) Call(mb, "LateUpdate");
 
             foreach (Invocation i in invokes.Where(i => i.due <= Time.time + 1e-4f).OrderBy(i => i.due).ToList())
             {
@@ -320,8 +309,6 @@ namespace UnityEngine
                 if (!Waiting(c)) Step(c);
             }
 
-            foreach (MonoBehaviour mb in all)
-                if (mb.started && mb.enabledFlag && !mb.destroyed && mb.gameObject.activeInHierarchy) Call(mb, "FixedUpdate");
             Physics2D.Step();
 
             foreach (var d in pendingDestroys.Where(d => d.Value <= Time.time + 1e-4f).ToList())
@@ -415,14 +402,9 @@ namespace UnityEngine
 
         static GameObject CopyTree(GameObject source, Dictionary<object, object> map, Transform parent)
         {
-            var go = new GameObject(source.name, false) { tag = source.tag, layer = source.layer };
+            var go = new GameObject(source.name, false) { tag = source.tag };
             go.activeSelfFlag = source.activeSelfFlag;
-            if (source.transform is RectTransform srt)
-            {
-                UseRectTransform(go);
-                var rt = (RectTransform)go.transform;
-                rt.sizeDelta = srt.sizeDelta; rt.anchorMin = srt.anchorMin; rt.anchorMax = srt.anchorMax; rt.pivot = srt.pivot;
-            }
+            if (source.transform is RectTransform) UseRectTransform(go);
             Transform t = go.transform, st = source.transform;
             t.localPos = st.localPos; t.localScaleValue = st.localScaleValue; t.localRot = st.localRot; t.localEuler = st.localEuler;
             if (parent != null) { RemoveRoot(go); t.parentRef = parent; parent.children.Add(t); }
@@ -497,8 +479,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal IEnumerator root;
-        internal string methodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitingFor;
         internal float resumeAt;
@@ -511,13 +491,6 @@ namespace UnityEngine
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
-    }
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public void Reset() { }
     }
     public class AsyncOperation : YieldInstruction
     {

@@ -93,7 +93,6 @@ namespace UnityEngine
         public Transform transform { get { return (Transform)components[0]; } }
         public GameObject gameObject { get { return this; } }
         public string tag { get { return tagName; } set { tagName = value; } }
-        public int layer { get; set; }
         public bool activeSelf { get { return activeSelfFlag; } }
         public bool activeInHierarchy
         {
@@ -238,11 +237,7 @@ namespace UnityEngine
             MethodInfo m = Engine.FindMethod(GetType(), methodName, value);
             if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started"); return null; }
             object[] args = m.GetParameters().Length == 0 ? null : new[] { Engine.ConvertArgument(value, m.GetParameters()[0].ParameterType) };
-            var routine = m.Invoke(this, args) as IEnumerator;
-            if (routine == null) return null;
-            Coroutine c = Engine.StartCoroutine(this, routine);
-            if (c != null) c.methodName = methodName;
-            return c;
+            return Engine.StartCoroutine(this, m.Invoke(this, args) as IEnumerator);
         }
         public void StopAllCoroutines() { Engine.StopCoroutines(this, c => true); }
     }
