@@ -127,7 +127,7 @@ namespace Kube.Tests
                 Assert.True(On("MainScreen") && right.GetBool("LeftRight") && !On("BottomPanelButton") && !On("LeftSideInOutButton"));
                 play.Run("send ScanMenuController ScanGameButtonAfterMenuButton");
                 Assert.True(On("BottomPanelButton") && On("LeftSideInOutButton"));
-                play.Run("send ProfileButton Press");
+                play.Run("send ScanMenuController ProfileButtonClicked");
                 Assert.False(On("LeftSideInOutButton"));
                 play.Run("send ScanMenuController SkipButtonsOnProfilesScreens");
                 Assert.True(On("LeftSideInOutButton"));
