@@ -48,9 +48,11 @@ namespace KubePlayer
 
             Sprite boy = Kit.Sprite("Flappy/JetBoy"), girl = Kit.Sprite("Flappy/JetGirl");
             GameObject jet = Kit.Obj("jet", null, "Player");
-            jet.transform.position = new Vector3(-5, 0, 0);
+            jet.transform.position = new Vector3(-5, -1, 0);
             jet.AddComponent<SpriteRenderer>().sprite = boy;
-            jet.AddComponent<Rigidbody2D>().isKinematic = true;
+            Rigidbody2D body = jet.AddComponent<Rigidbody2D>();
+            body.isKinematic = true;
+            body.gravityScale = 0.5f; // keeps the tutorial's six flights inside the camera's view
             jet.AddComponent<PolygonCollider2D>();
             Kit.Obj("Flame", jet.transform).AddComponent<SpriteRenderer>().sprite = Kit.Sprite("Flappy/Flame");
             GameObject flag = Kit.Obj("Flag");
