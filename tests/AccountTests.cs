@@ -170,8 +170,6 @@ namespace Kube.Tests
         [Fact]
         public void ChildLogsInByPickingAChildAndEditsItOrCreatesTheFirst()
         {
-            // The game's static edit flag outlives scenes; a new user's first start has it false.
-            typeof(CustomizeExperienceForChild).GetField("editchild", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
             using (var play = new Play())
             {
                 string email = Verified(play);
@@ -193,6 +191,21 @@ namespace Kube.Tests
                 Assert.Equal(id, EmailLogin.childID);
                 play.Run("send " + id + " CurrentChildInfo");
                 Assert.Equal("8", EmailLogin.childData.age);
+
+                // In the same session, a new parent (Cancel on the code check clears the stored child)
+                // creates a first child: the blank form creates it instead of editing.
+                string other = SignUp(play);
+                LogIn(play, other, "pw1");
+                play.Run("send Verification PressCancel");
+                LogIn(play, other, "pw1");
+                play.Run("type VerificationCode " + Code(play), "send Verification MatchCode", "send ShowAllScreens LogOut",
+                    "send ShowAllScreens ChooseChildAsMember", "send ShowAllScreens PressLogInWithEmail");
+                LogIn(play, other, "pw1");
+                play.Run("send ParentProfile GetDataFromParent");
+                Fill(play, "Child", "Ann", "Roe", "female", "6", "nursery", "S", "C");
+                play.Run("send ChildProfile CustomizeInformationForChild Continue");
+                Assert.NotEqual(id, EmailLogin.childID);
+                Assert.Equal("Ann", EmailLogin.childData.fName);
             }
         }
 

@@ -9,8 +9,8 @@ public class CustomizeExperienceForChild : MonoBehaviour
     public static CustomizeExperienceForChild instance;
     bool isPressSkip;
     /// <summary>
-    /// Static, so it outlives this component; once set by loading a saved profile, every later
-    /// submit from this class goes to the edit path, and nothing shown here sets it back to false.
+    /// Static, so it outlives this component; loading a saved profile sets it, and opening the form
+    /// blank for a child with no saved id clears it.
     /// </summary>
     static bool editchild;
 
@@ -69,6 +69,7 @@ public class CustomizeExperienceForChild : MonoBehaviour
         // A child id of "0" or empty means there is no saved child, so the form opens blank.
         if (EmailLogin.childID == "0"||EmailLogin.childID==string.Empty)
         {
+            editchild = false;
             ShowAllScreens.instance.LogInForChild();
         }
         else
