@@ -55,6 +55,11 @@ namespace Kube.Tests
                 Assert.Equal(0, UnityEngine.PlayerPrefs.GetInt("isPressedTryUsOut"));
                 Assert.True(Play.Find("LogoutButton").activeSelf);
                 Assert.False(Play.Find("HomeButton").activeSelf);
+                play.Run("send ShowAllScreens PressTryUsOutOnCustomYourExperienceForParent");
+                Assert.Equal(1, UnityEngine.PlayerPrefs.GetInt("isPressedTryUsOut"));
+                play.Run("send ShowAllScreens LogInWithEmailSuccessfull");
+                Assert.Equal(0, UnityEngine.PlayerPrefs.GetInt("isPressedTryUsOut"));
+                Assert.True(Play.Find("LogoutButton").activeSelf);
             }
         }
     }

@@ -283,7 +283,7 @@ public class ShowAllScreens : MonoBehaviour {
 			screenIndex =ScreenName.CustomizeExperienceForParent;
 
 		Debug.Log ("179999999999999999999999999999999");
-			isPressedTryUsOut = false;
+			TryUsOutCheck (false);
 		LockImagesStatus (true);
 
 
@@ -295,7 +295,7 @@ public class ShowAllScreens : MonoBehaviour {
 			currentindex = ScreenName.ChooseSignupForParent;
 			screenIndex =ScreenName.CustomizeExperienceForParent;
 		Debug.Log ("190");
-			isPressedTryUsOut = false;
+			TryUsOutCheck (false);
 		LockImagesStatus (true);
 			SaveIndex(screenIndex,currentindex);
 		}
@@ -338,7 +338,7 @@ public class ShowAllScreens : MonoBehaviour {
 			currentindex = ScreenName.LogInWithEmailScreen;
 			screenIndex = ScreenName.MainScreen;
 		Debug.Log ("235");
-			isPressedTryUsOut = false;
+			TryUsOutCheck (false);
 		LockImagesStatus (true);
 
 			SaveIndex(screenIndex,currentindex);
@@ -349,7 +349,7 @@ public class ShowAllScreens : MonoBehaviour {
 			currentindex = ScreenName.ChooseLoginScreenOption;
 			screenIndex = ScreenName.MainScreen;
 		Debug.Log ("24666666666666666666666666666666666666666666");
-			isPressedTryUsOut = false;
+			TryUsOutCheck (false);
 		LockImagesStatus (true);
 			SaveIndex(screenIndex,currentindex);
 		}
@@ -407,7 +407,7 @@ public class ShowAllScreens : MonoBehaviour {
 
 			currentindex = ScreenName.CustomizeExperienceForParent;
 			screenIndex= ScreenName.MainScreen;
-		isPressedTryUsOut = true;
+		TryUsOutCheck (true);
 			SaveIndex(screenIndex,currentindex);
 		}
 
@@ -418,7 +418,7 @@ public class ShowAllScreens : MonoBehaviour {
 
 			currentindex = ScreenName.CustomizeExperienceforChild;
 			screenIndex= ScreenName.MainScreen;
-		isPressedTryUsOut = true;
+		TryUsOutCheck (true);
 			SaveIndex(screenIndex,currentindex);
 		}
 
