@@ -49,7 +49,9 @@ namespace Kube.Tests
                 string output = Box(play, "C");
                 Assert.Equal(GameSelection.Game.KUBE, GameSelection.gameSelected);
                 Assert.True(Loaded(output, "MAPMOI"), output);
-                play.Run("load LoginScene", "send ShowAllScreens ScanGame");
+                play.Run("load LoginScene");
+                Assert.DoesNotContain("Exception", play.Run("send ShowAllScreens ChooseWhichSceneToUnlock E", "wait 3"));
+                play.Run("send ShowAllScreens ScanGame");
                 Assert.Contains("\n  BoxScreenScan\n", play.Show());
                 Assert.Equal(GameSelection.Game.SCAN, GameSelection.gameSelected);
                 output = play.Run("send BoxD Press", "wait 3.5");

@@ -135,6 +135,9 @@ public class QuizManager : MonoBehaviour {
         answerSet.Clear();
         correctAnswer.Clear();
         tagList.Clear();
+        // A level letter with no category list here ("E") has no questions to fetch.
+        if (index >= categoryArray.Count)
+            return;
 
         Debug.LogError(EmailLogin.questionsCategory+ "Email"+ categoryArray[index]);
         // catId is one-based, e.g. "A" gives index 2 and catId "3". KubeGameManager.counter picks
