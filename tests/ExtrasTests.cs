@@ -22,6 +22,12 @@ namespace Kube.Tests
             {
                 string after = play.Run("load NetworkCheck", "send ConnectionTest CallForInterNetConnection", "wait 0.1", "send ConnectionTest CheckInternetAvailability");
                 Assert.EndsWith(Online + "\n", after);
+                // A ping that cannot reach its address ends failed, which is offline.
+                string home = Ping.AddressMap["8.8.8.8"];
+                Ping.AddressMap["8.8.8.8"] = "offline.invalid";
+                after = play.Run("send ConnectionTest CallForInterNetConnection", "wait 0.1", "send ConnectionTest CheckInternetAvailability");
+                Ping.AddressMap["8.8.8.8"] = home;
+                Assert.EndsWith("False\n", after);
             }
         }
 
@@ -57,7 +63,7 @@ namespace Kube.Tests
         }
 
         [Fact]
-        public void PiecesSnapToBaseFollowThePointerAndMatchOnOneAxis()
+        public void PiecesSnapToBaseFollowThePointerAndMatchOnBothAxes()
         {
             using (var play = new Play())
             {
@@ -78,6 +84,8 @@ namespace Kube.Tests
                 Assert.Equal(Color.white, Play.Find("image3c").GetComponent<Image>().color);
 
                 play.Run("drag image1 150.1 700");
+                Assert.Equal(Color.white, Play.Find("image1c").GetComponent<Image>().color);
+                play.Run("drag image1 150.1 600");
                 Assert.Equal(Color.gray, Play.Find("image1c").GetComponent<Image>().color);
                 Assert.Null(GameObject.Find("image1"));
             }

@@ -27,10 +27,10 @@ public class TestNetwork
 	/// </summary>
 	public bool isConnected()
 	{
-		AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		using (AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 		// The native helper needs the current activity as its argument.
-		AndroidJavaObject activity = unity.GetStatic<AndroidJavaObject>("currentActivity");
-		AndroidJavaClass helperCls = new AndroidJavaClass("com.pritarix.networktest.TestNetwork");
-		return helperCls.CallStatic<bool>("isConnected", activity);
+		using (AndroidJavaObject activity = unity.GetStatic<AndroidJavaObject>("currentActivity"))
+		using (AndroidJavaClass helperCls = new AndroidJavaClass("com.pritarix.networktest.TestNetwork"))
+			return helperCls.CallStatic<bool>("isConnected", activity);
 	}
 }

@@ -49,10 +49,10 @@ internal class ConnectionTest : MonoBehaviour
         if (ping != null)
         {
             bool stopCheck = true;
-            // Any completed ping counts as online, however long it took.
+            // A completed ping counts as online only if it got a reply, however long it took.
             if (ping.isDone)
             {
-                isInternetAvailable = true;
+                isInternetAvailable = ping.time >= 0;
             }
             else if (Time.time - pingStartTime < waitingTime)
             {

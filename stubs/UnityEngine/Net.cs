@@ -48,8 +48,10 @@ namespace UnityEngine
         /// <summary>The player's setting: an address the scripts name, pinged at another (this machine).</summary>
         public static readonly Dictionary<string, string> AddressMap = new Dictionary<string, string>();
         readonly Task<long> task;
-        /// <summary>Waits for the answer (frames outrun real time); done only once a reply came, as in Unity.</summary>
-        public bool isDone { get { return task.Result >= 0; } }
+        /// <summary>Waits for the answer (frames outrun real time); done once a reply came or the ping failed.</summary>
+        public bool isDone { get { task.Wait(); return true; } }
+        /// <summary>The round trip in milliseconds, or -1 when the ping failed.</summary>
+        public int time { get { return (int)task.Result; } }
 
         public Ping(string address)
         {
@@ -84,7 +86,7 @@ namespace UnityEngine
         public JavaClassAttribute(string name) { Name = name; }
     }
 
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         protected readonly Type type;
         internal readonly object instance;
@@ -124,6 +126,8 @@ namespace UnityEngine
 
         public T CallStatic<T>(string method, params object[] args) { return Invoke<T>(type, null, method, args); }
         public T GetStatic<T>(string field) { return Read<T>(type, null, field); }
+        /// <summary>Releases the Java reference; the stand-in holds none.</summary>
+        public void Dispose() { }
     }
 
     public class AndroidJavaClass : AndroidJavaObject

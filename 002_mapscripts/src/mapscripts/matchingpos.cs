@@ -18,7 +18,7 @@ namespace mapscripts
 		}
 		/// <summary>
 		/// Follows the mouse in screen coordinates; on the frame the left button is released, it
-		/// jumps to the Horizontal and Vertical axis values.
+		/// stays at the drop point.
 		/// </summary>
 		public void moveobject(){
 				image1 = gameObject.GetComponent<Image> ();
@@ -26,7 +26,7 @@ namespace mapscripts
 			image1.transform.position = new Vector3 (Input.mousePosition.x,Input.mousePosition.y, 0);
 
 			if (Input.GetMouseButtonUp (0)) {
-				image1.transform.position = new Vector3 (Input.GetAxis ("Horizontal"), Input.GetAxis ("Vertical"), 0);
+				image1.transform.position = new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 0);
 			}
 				
 
@@ -50,9 +50,9 @@ namespace mapscripts
 			if (image2 != null && image2c != null) {
 				Vector3 a = image2.transform.position;
 				Vector3 b = image2c.transform.position;
-				// One axis within 0.2 units is enough; the target turns grey and the dragged piece
-				// is destroyed.
-				if (Mathf.Abs (a.x - b.x) < 0.2f || Mathf.Abs (a.y - b.y) < 0.2f) {
+				// Both axes within 0.2 units; the target turns grey and the dragged piece is
+				// destroyed.
+				if (Mathf.Abs (a.x - b.x) < 0.2f && Mathf.Abs (a.y - b.y) < 0.2f) {
 					image2c.GetComponent<Image> ().color = Color.gray;
 					Destroy (image2.gameObject);
 				}
