@@ -96,6 +96,14 @@ namespace Kube.Tests
         {
             using (Play play = Locked(4))
             {
+                int changes = 0;
+                for (int i = 0; i < 75; i++)
+                {
+                    bool was = On("BlinkTarget");
+                    play.Run("wait 0.02");
+                    if (On("BlinkTarget") != was) changes++;
+                }
+                Assert.Equal(3, changes);
                 Assert.Contains("Distance: 5", play.Output);
                 play.Run("contact CollisionSwap DinoFoot", "send HandGestures show_left", "send Loaders ShowLoaders");
                 string shown = play.Show();

@@ -5,13 +5,19 @@ public class blinking : MonoBehaviour {
 	public GameObject binking;
 	public float timer;
 	public bool active_now=true;
+	float nextBlink;
 	// Use this for initialization
 	void Start () {
 	
 	}
 	
 	// Update is called once per frame
+	// Shows or hides binking, then toggles it back after timer; a new round starts once a second
+	// timer has passed, so each state lasts timer seconds.
 	void Update () {
+		if (Time.time < nextBlink)
+			return;
+		nextBlink = Time.time + 2 * timer;
 		StartCoroutine (Wait_right_hand_blink (timer));
 		start_blinking ();
 	}
