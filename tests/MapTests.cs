@@ -104,6 +104,9 @@ namespace Kube.Tests
                 Assert.Equal(1f, Play.Find("Map").transform.localScale.x);
                 Assert.Equal(1f, Play.Find("Timer").transform.localScale.x);
                 Assert.Equal(new Vector3(-520, 0, 0), Play.Find("ScrollingPanel").transform.localPosition);
+                Play.Find("Compass").GetComponent<DragMe>().dragOnSurfaces = false;
+                play.Run("drag Compass 300 200");
+                Assert.Equal(new Vector3(300, 200, 0), Play.Find("Compass").transform.position);
             }
         }
     }

@@ -22,6 +22,7 @@ public class DragMe : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHa
 		// OnEndDrag removes the CanvasGroup.
 		CanvasGroup canvasGroup = m_DraggingIcon.AddComponent<CanvasGroup>();
 		canvasGroup.blocksRaycasts = false;
+		m_DraggingPlane = transform as RectTransform;
 		SetDraggedPosition(eventData);
 	}
 
@@ -32,7 +33,7 @@ public class DragMe : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHa
 	
 	private void SetDraggedPosition(PointerEventData data) {
 		// With dragOnSurfaces, the plane follows the surface under the pointer; otherwise it keeps
-		// its last value.
+		// its last value, the piece's own rect from OnBeginDrag.
 		if (dragOnSurfaces && data.pointerEnter != null && data.pointerEnter.transform as RectTransform != null)
 			m_DraggingPlane = data.pointerEnter.transform as RectTransform;
 		var rt = m_DraggingIcon.GetComponent<RectTransform>();

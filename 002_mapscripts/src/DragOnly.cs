@@ -46,7 +46,11 @@ public class DragOnly : MonoBehaviour, IDragHandler, IEndDragHandler
 
 	public void OnEndDrag (PointerEventData eventData)
 	{
-		mappedImage = GameObject.Find (this.name);
+		// The piece shares its target's name, so it is renamed for the lookup and cannot find itself.
+		string pieceName = this.name;
+		this.name = string.Empty;
+		mappedImage = GameObject.Find (pieceName);
+		this.name = pieceName;
 		Debug.LogError ("End Drag");
 		if (Vector3.Distance (this.transform.localPosition, mappedImage.transform.localPosition) < 50) {
 			GameManager.instance.StopAllCoroutines ();
