@@ -108,8 +108,8 @@ public class CustomizeExperienceForParent : MonoBehaviour
     {
         errorInformation.transform.parent.gameObject.SetActive(true);
         errorInformation.text = Errobox;
-        // The box hides itself after 3 seconds; a newer message does not cancel the earlier timer,
-        // so it may close early.
+        // The box hides itself 3 seconds after the newest message; a newer one restarts the timer.
+        CancelInvoke("HideErrorBox");
         Invoke("HideErrorBox", 3);
     }
 

@@ -292,7 +292,7 @@ public class ScanGameManager : MonoBehaviour {
     {
         scanUiManager.LockButtonIntrackable(true);
 
-        // This flag is never reset, so the panel timer is scheduled only on the first detection.
+        // This flag is reset only when tracking is lost before the panel timer ran.
         if (!isAlreadyCalled)
         {
             isAlreadyCalled = true;
@@ -310,8 +310,10 @@ public class ScanGameManager : MonoBehaviour {
 
     public void EventsToBeDoneOnTrackerLost()
     {
-        // If tracking is lost within 3.5 s of the first detection, the panel is never shown,
-        // because the flag stays set.
+        // If tracking is lost within 3.5 s of the first detection, the next detection schedules
+        // the panel again.
+        if (IsInvoking("DisplayFTU2After5Seconds"))
+            isAlreadyCalled = false;
         CancelInvoke("DisplayFTU2After5Seconds");
         scanUiManager.LockButtonIntrackable(false);
     }

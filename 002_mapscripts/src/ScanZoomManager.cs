@@ -37,7 +37,7 @@ public class ScanZoomManager : MonoBehaviour, IPointerDownHandler, IPointerUpHan
 
     void Update()
     {
-        if (mouseDown)
+        if (mouseDown && generatedModel != null)
         {
             switch (Direction)
             {

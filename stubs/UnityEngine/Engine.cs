@@ -226,6 +226,10 @@ namespace UnityEngine
         {
             invokes.RemoveAll(i => i.owner == mb && (method == null || i.method == method));
         }
+        internal static bool IsInvoking(MonoBehaviour mb, string method)
+        {
+            return invokes.Any(i => i.owner == mb && i.method == method);
+        }
 
         // ---- coroutines ----
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
