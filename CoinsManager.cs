@@ -20,7 +20,7 @@ public class CoinsManager : MonoBehaviour
 	void Start ()
 	{
 		instance = this;
-		stagePos = Camera.main.WorldToViewportPoint (new Vector2 (0, 0));
+		stagePos = Camera.main.WorldToViewportPoint (Vector2.zero);
 		currentIndex = 0;
 		index = coins.Length - 1;
 	}

@@ -14,7 +14,7 @@ public class CoinsMovement : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		stagePos = Camera.main.WorldToViewportPoint (new Vector2 (0, 0));
+		stagePos = Camera.main.WorldToViewportPoint (Vector2.zero);
 		instance = this;
 		currentIndex = 0;
 		index = coins.Length - 1;

@@ -19,7 +19,7 @@ public class DragImage : MonoBehaviour {
 			transform.position = GameManager.instance.objStatepPostion.transform.position;
 			map = GameObject.Find ("Map");
 			transform.SetParent (map.transform);
-            transform.localScale = new Vector2(1f, 1f);
+            transform.localScale = Vector2.one;
             // Swaps to DragOnly so the selection runs only once per piece.
             gameObject.AddComponent<DragOnly>();
             Destroy(GetComponent<DragImage>());

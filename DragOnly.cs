@@ -126,9 +126,9 @@ public class DragOnly : MonoBehaviour, IDragHandler, IEndDragHandler
 
 		this.transform.SetParent (obj);
 
-		this.transform.localScale = new Vector3 (1, 1, 1);
-		obj.localEulerAngles = new Vector3 (0, 0, 0);
-		obj.localScale = new Vector3 (1, 1, 1);
+		this.transform.localScale = Vector3.one;
+		obj.localEulerAngles = Vector3.zero;
+		obj.localScale = Vector3.one;
         GameManager.instance.text.text = "Select Image";
         GameManager.instance.stateText.text = string.Empty;
         GameManager.instance.clockImage.fillAmount = 0f;

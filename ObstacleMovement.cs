@@ -22,7 +22,7 @@ public class ObstacleMovement : MonoBehaviour
 
 	void Start ()
 	{
-		stagePos = Camera.main.WorldToViewportPoint (new Vector2 (0, 0));
+		stagePos = Camera.main.WorldToViewportPoint (Vector2.zero);
 		currentIndex = 0;
 		index = obstacles.Length - 1;
 	}

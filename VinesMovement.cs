@@ -13,7 +13,7 @@ public class VinesMovement : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		stagePos = Camera.main.WorldToViewportPoint (new Vector2 (0, 0));
+		stagePos = Camera.main.WorldToViewportPoint (Vector2.zero);
 		currentIndex = 0;
 		index = vines.Length - 1;
 	}

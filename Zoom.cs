@@ -59,7 +59,7 @@ public class Zoom : MonoBehaviour {
             else
             {
                 scroolList.transform.localPosition = GameManager.instance.scroolListLastPostion;
-                transform.localScale = new Vector2(1, 1);
+                transform.localScale = Vector2.one;
                 InitialPosition();
                 GameObject.Find("Timer").transform.localScale = lastScale;
             }
