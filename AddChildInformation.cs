@@ -77,8 +77,8 @@ public class AddChildInformation : MonoBehaviour {
         }
 		// Numeric grades must be 1 to 12 inclusive, e.g. "12" passes and "0" or "13" fail. Other
 		// text passes only as one of the listed words.
-		bool lkg = Int32.TryParse(gradeFieldText.text,out grade);
-		if(!lkg){
+		bool isGradeNumber = Int32.TryParse(gradeFieldText.text,out grade);
+		if(!isGradeNumber){
 			if(gradeField.Equals("l.k.g") || gradeField.Equals("lowerkindergarden") || gradeField.Equals("u.k.g") || gradeField.Equals("upperkindergarden") || gradeField.Equals("nursery")){
 				status = true;
 			}else{

@@ -132,11 +132,11 @@ public class CustomizeExperienceForChild : MonoBehaviour
             isValidationTrue = false;
             return isValidationTrue;
         }
-        bool isGradeText;
+        bool isGradeNumber;
         // A numeric grade is stored in the grade field; a word grade leaves it at 0 and is checked
         // against the fixed list below.
-        isGradeText = int.TryParse(gradeFieldText.text, out grade);
-        if (!isGradeText)
+        isGradeNumber = int.TryParse(gradeFieldText.text, out grade);
+        if (!isGradeNumber)
         {
             if (gradeField.Equals("l.k.g") || gradeField.Equals("lowerkindergarden") || gradeField.Equals("u.k.g") || gradeField.Equals("upperkindergarden") || gradeField.Equals("nursery"))
             {

@@ -104,10 +104,10 @@ public class CustomizeExperienceForParent : MonoBehaviour
         errorInformation.transform.parent.gameObject.SetActive(false);
     }
 
-    public void SetValueForMessageBox(string Errobox)
+    public void SetValueForMessageBox(string message)
     {
         errorInformation.transform.parent.gameObject.SetActive(true);
-        errorInformation.text = Errobox;
+        errorInformation.text = message;
         // The box hides itself 3 seconds after the newest message; a newer one restarts the timer.
         CancelInvoke("HideErrorBox");
         Invoke("HideErrorBox", 3);

@@ -47,7 +47,7 @@ public class GameManager : MonoBehaviour
         Debug.LogError(localObjects[0].name);
 
         // Index 0 stays in place, so the parent is never moved under the scroll list.
-        Reset(localObjects);
+        Shuffle(localObjects);
         for (int i = 1; i < localObjects.Length; i++)
         {
             Debug.LogError(localObjects[i].name);
@@ -61,16 +61,16 @@ public class GameManager : MonoBehaviour
         }
     }
 
-   void Reset(Transform []texts)
+   void Shuffle(Transform []transforms)
     {
         // Fisher–Yates shuffle over indices 1 and up. The int overload of Random.Range excludes
         // its upper bound, so r stays within [t, Length-1].
-        for (int t = 1; t < texts.Length; t++)
+        for (int t = 1; t < transforms.Length; t++)
         {
-            Transform tmp = texts[t];
-            int r = Random.Range(t, texts.Length);
-            texts[t] = texts[r];
-            texts[r] = tmp;
+            Transform tmp = transforms[t];
+            int r = Random.Range(t, transforms.Length);
+            transforms[t] = transforms[r];
+            transforms[r] = tmp;
         }
     }
     public void SetObjectCoutToBePlcaedOnMap(int number)

@@ -122,30 +122,30 @@ public class ProgressRecord
         // Example: 3 correct out of 4 gives 75, stored as "75%". 1 out of 3 stores the unrounded
         // float text, about 33.33333%, and ToString follows the device culture for the decimal
         // separator.
-        float a = 0f;
+        float percent = 0f;
 
 
         switch (tags)
         {
             case Tag.HOTS:
-                a = ((float)correctHOTS / (float)totalHOTS) * 100;
-				progressHOTS=a.ToString()+"%";
+                percent = ((float)correctHOTS / totalHOTS) * 100;
+				progressHOTS=percent.ToString()+"%";
                 break;
             case Tag.EXPLORATION:
-                a = ((float)correctEA / (float)totalEA) * 100;
-				progressEA=a.ToString()+"%";
+                percent = ((float)correctEA / totalEA) * 100;
+				progressEA=percent.ToString()+"%";
                 break;
             case Tag.PROBLEM_SOLVING:
-                a = ((float)correctPS / (float)totalPS) * 100;
-				progressPS=a.ToString()+"%";
+                percent = ((float)correctPS / totalPS) * 100;
+				progressPS=percent.ToString()+"%";
                 break;
             case Tag.CRITICAL_READING:
-                a = ((float)correctCR / (float)totalCR) * 100;
-				progressCR=a.ToString()+"%";
+                percent = ((float)correctCR / totalCR) * 100;
+				progressCR=percent.ToString()+"%";
                 break;
             case Tag.VISUALIZATION:
-                a = ((float)correctV / (float)totalV) * 100;
-				progressV=a.ToString()+"%";
+                percent = ((float)correctV / totalV) * 100;
+				progressV=percent.ToString()+"%";
                 break;
             default:
                 break;
@@ -163,7 +163,7 @@ public class ProgressRecord
 		Debug.LogError(progressReport.progressHOTS + "\t" + progressReport.progressEA + "\t" + progressReport.progressPS + "\t" + progressReport.progressCR + "\t" + progressReport.progressV);
 
 
-        Debug.LogError("Progress is: " + a+"progressHOTS"+progressHOTS+"progressEA"+progressEA+"progressPS"+progressPS+"progressCR"+progressCR+"progressV"+progressV);
+        Debug.LogError("Progress is: " + percent+"progressHOTS"+progressHOTS+"progressEA"+progressEA+"progressPS"+progressPS+"progressCR"+progressCR+"progressV"+progressV);
     }
 
 }

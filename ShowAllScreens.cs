@@ -1085,17 +1085,17 @@ public void PressMenuOnScanGame()
 		/// In try-out mode the home button is shown and the logout button hidden, and the reverse
 		/// outside it.
 		/// </summary>
-		public void TryUsOutCheck(bool IsLogout) {
+		public void TryUsOutCheck(bool isTryUsOut) {
 
-		isPressedTryUsOut = IsLogout;
+		isPressedTryUsOut = isTryUsOut;
 
 	if (logoutScanGameMainScreen != null) {
-			logoutScanGameMainScreen.SetActive (!IsLogout);
+			logoutScanGameMainScreen.SetActive (!isTryUsOut);
 		}
 
 		if (homeButton != null) {
 
-			homeButton.SetActive(IsLogout);
+			homeButton.SetActive(isTryUsOut);
 		}
 
 
@@ -1112,7 +1112,7 @@ public void PressMenuOnScanGame()
 		print ("preference  funct" + PlayerPrefs.GetInt ("isPressedTryUsOut"));
 		print ("Bool Value" + isPressedTryUsOut);
 		
-		print ("Try us out function internal" + IsLogout);
+		print ("Try us out function internal" + isTryUsOut);
 		}
 
 		public void LoginSceneOnScanGameHome() {

@@ -10,10 +10,10 @@ using UnityEngine.SceneManagement;
 public class StoryBoardHandler : MonoBehaviour
 {
     /// <summary>
-    /// count1 indexes the dialogue array and count2 the instruction array. Both start at 0 and rise
-    /// by one after every call that reaches them.
+    /// messageIndex indexes the dialogue array and instructionIndex the instruction array. Both
+    /// start at 0 and rise by one after every call that reaches them.
     /// </summary>
-    int count1 = 0, count2 = 0;
+    int messageIndex = 0, instructionIndex = 0;
 
     public Text messagesTextDisplay;
     public Text instructionGamePlay2;
@@ -70,7 +70,7 @@ public class StoryBoardHandler : MonoBehaviour
 
     /// <summary>
     /// Picks the dialogue from EmailLogin.IndexOfScanScene: 1 gives scene C, 2 scene B, 3 scene A
-    /// and 4 scene D. Any other value shows nothing and leaves count1 unchanged.
+    /// and 4 scene D. Any other value shows nothing and leaves messageIndex unchanged.
     /// </summary>
     public void Messages()
     {
@@ -97,38 +97,39 @@ public class StoryBoardHandler : MonoBehaviour
     public void NextMessageScene(string[] messagesScene)
     {
        
-        // With 4 messages, calls with count1 from 0 to 3 show text, and the call at 4 switches to
-        // the instructions.
-        if (count1 < messagesScene.Length)
+        // With 4 messages, calls with messageIndex from 0 to 3 show text, and the call at 4
+        // switches to the instructions.
+        if (messageIndex < messagesScene.Length)
         {
-            messagesTextDisplay.text = string.Empty + messagesScene[count1];
+            messagesTextDisplay.text = messagesScene[messageIndex];
             // The portrait changes only on the third and fourth messages, so kianSprites needs at
             // least four entries; entries 0 and 1 are never read here.
-            if (count1 == 2)
+            if (messageIndex == 2)
             {
-                kiaanImage.sprite = kianSprites[count1];
+                kiaanImage.sprite = kianSprites[messageIndex];
             }
 
-            if (count1 == 3)
+            if (messageIndex == 3)
             {
-                kiaanImage.sprite = kianSprites[count1];
+                kiaanImage.sprite = kianSprites[messageIndex];
             }
 
         }
         else
         {
             // Once the dialogue runs out, the tap catcher is switched off and the first
-            // instruction appears at once. Because count1 keeps growing, every later call to
+            // instruction appears at once. Because messageIndex keeps growing, every later call to
             // Messages lands here again and advances the instructions.
             clickEventTracker.SetActive(false);
             instrusctionGameObject.SetActive(true);
             InstrucionsScene();
         }
-        count1++;
+        messageIndex++;
     }
 
     /// <summary>
-    /// Uses the same scan-index mapping as Messages; an unknown index leaves count2 unchanged.
+    /// Uses the same scan-index mapping as Messages; an unknown index leaves instructionIndex
+    /// unchanged.
     /// </summary>
     public void InstrucionsScene()
     {
@@ -153,21 +154,21 @@ public class StoryBoardHandler : MonoBehaviour
 
     void InstructionsMessages(string[] instructions)
     {
-        // Past the last instruction the panel is hidden. count2 keeps rising, so later calls only
-        // hide it again.
-        if (count2 < instructions.Length)
+        // Past the last instruction the panel is hidden. instructionIndex keeps rising, so later
+        // calls only hide it again.
+        if (instructionIndex < instructions.Length)
         {
-            instructionGamePlay2.text = string.Empty + instructions[count2];
+            instructionGamePlay2.text = instructions[instructionIndex];
         }
         else
         {
             instrusctionGameObject.SetActive(false);
         }
-        count2++;
+        instructionIndex++;
     }
 
     /// <summary>
-    /// On the first call count1 is still 0, so hiding the start screen also shows the first
+    /// On the first call messageIndex is still 0, so hiding the start screen also shows the first
     /// dialogue message.
     /// </summary>
     public void DisableStartingScreen()
