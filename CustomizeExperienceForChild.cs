@@ -75,8 +75,6 @@ public class CustomizeExperienceForChild : MonoBehaviour
         else
         {
 
-            EmailLogin.childData = new OfflineDataManager.ChildData();
-            // Replaces the object built on the line above, so only the decoded profile is used.
             EmailLogin.childData = EncodeData.Instance.Decode<OfflineDataManager.ChildData>("ChildProfile");
             editchild = true;
             firstNameFieldText.text = EmailLogin.childData.fName;

@@ -62,7 +62,6 @@ public class CustomizeExperienceForParent : MonoBehaviour
         // screen.
         if (ShowAllScreens.isLoginByparent)
         {
-            EmailLogin.parentData = new OfflineDataManager.ParentData();
             EmailLogin.parentData = EncodeData.Instance.Decode<OfflineDataManager.ParentData>("ParentProfile");
             firstNameFieldText.text = EmailLogin.parentData.fName;
             lastNameFieldText.text = EmailLogin.parentData.lName;

@@ -13,7 +13,7 @@ public class DragImage : MonoBehaviour {
 		// is reset.
 		if (!GameManager.instance.isFirst && !GameManager.instance.zoom) {
 			GameManager.instance.listGameObject.Add (gameObject);
-			GameManager.instance.stateText.text = transform.name.ToString ();
+			GameManager.instance.stateText.text = transform.name;
 			GameManager.instance.text.text = "";
 			GameManager.instance.isFirst = true;
 			transform.position = GameManager.instance.objStatepPostion.transform.position;

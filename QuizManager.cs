@@ -128,7 +128,7 @@ public class QuizManager : MonoBehaviour {
     {
         Debug.LogError("KubeGameManager.counter" + KubeGameManager.counter + " " + levelIndex);
         storeLastCategory = levelIndex;
-        index = arrayOfLevels.IndexOf(levelIndex.ToString());
+        index = arrayOfLevels.IndexOf(levelIndex);
         Debug.LogError("Loading Questions" + categoryArray[0].Length + categoryArray.Count + " " + index);
         // The lists are cleared first because SQLManager only appends to them.
         questionSet.Clear();

@@ -326,7 +326,7 @@ public class ScanGameManager : MonoBehaviour {
     public void DestroyDetectedTrackable(TrackableBehaviour trackable)
     {
         // This depends on a scene object named exactly like the trackable.
-        Destroy(GameObject.Find("" + trackable.TrackableName));
+        Destroy(GameObject.Find(trackable.TrackableName));
     }
 
     public void InstatiateableObjectWhenLockSelected()
@@ -335,7 +335,7 @@ public class ScanGameManager : MonoBehaviour {
 			Destroy (previousLoadedModel);
 		}
 
-		UnityEngine.Object a = Resources.Load("WithoutAR ModelsPrefabs/" + objectFound);
+		Resources.Load("WithoutAR ModelsPrefabs/" + objectFound);
 
 		switch (Visible_game_level_selection.Select_level) 
 		{
@@ -424,7 +424,7 @@ public class ScanGameManager : MonoBehaviour {
 
     public void SoundPlayOfAnimation(string state)
     {
-        UnityEngine.Object speechSound = Resources.Load("WithoutAR ModelsPrefabs/" + objectFound);
+        Resources.Load("WithoutAR ModelsPrefabs/" + objectFound);
     }
 
 	void Update()

@@ -674,11 +674,11 @@ public void PressMenuOnScanGame()
 				
 				buttonObject.transform.parent=ListOfAvailableModelsPanel.transform;
 				buttonObject.transform.localScale=Vector3.one;
-				buttonObject.transform.name=selectedList[boxIndex][i].ToString();
+				buttonObject.transform.name=selectedList[boxIndex][i];
 				
-				buttonObject.GetComponentInChildren<Text>().text=selectedList[boxIndex][i].ToString();
+				buttonObject.GetComponentInChildren<Text>().text=selectedList[boxIndex][i];
 				// When the loop ends, this field holds the last name in the list.
-				objectToBeInstantiate = selectedList[boxIndex][i].ToString();
+				objectToBeInstantiate = selectedList[boxIndex][i];
 			}
 
 		}

@@ -306,7 +306,7 @@ public class UIManager : MonoBehaviour {
 		AndroidJavaClass ajc = new AndroidJavaClass ("com.share.shareapp.MainActivity");
 		string text = "I have made " + score + " Scores.";
 		Application.CaptureScreenshot ("FlappyScore.png");
-		string str = ajc.CallStatic<string> ("share", "file://" + Application.persistentDataPath + "/FlappyScore.png" , string.Empty + text);
+		ajc.CallStatic<string> ("share", "file://" + Application.persistentDataPath + "/FlappyScore.png" , text);
 	}
 
 }

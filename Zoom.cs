@@ -17,9 +17,8 @@ public class Zoom : MonoBehaviour {
     private void InitialPosition()
     {
         DragOnly objDrag= FindObjectOfType<DragOnly>();
-        GameObject obj= objDrag.gameObject;
 
-        obj.transform.position = GameManager.instance.objStatepPostion.transform.position;
+        objDrag.transform.position = GameManager.instance.objStatepPostion.transform.position;
     }
 
 

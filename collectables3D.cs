@@ -30,7 +30,7 @@ public class collectables3D : MonoBehaviour
     /// </summary>
     public collectables3D()
     {
-        List<string> listOfMessages = new List<string>();
+        listOfMessages = new List<string>();
         listOfMessages.Add("I have 6 faces, 8 vertices and 12 edges and my 2D shape is a rectangle");
         		listOfMessages.Add("I have two parallel flat faces which are always congruent");
         		listOfMessages.Add("My 2D shape is a square and I have six congruent square faces");
@@ -43,7 +43,6 @@ public class collectables3D : MonoBehaviour
         		listOfMessages.Add("I have 10 faces, 24 vertices and 16 edges");
         		listOfMessages.Add("I have 12 faces, 20 vertices and 30 edges");
         		listOfMessages.Add("I have 0 edges and 0 vertices.All points on the surface are at the same distance from a fixed point called the center");
-        this.listOfMessages = listOfMessages;
     }
 
     void Start()
