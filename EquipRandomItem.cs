@@ -23,9 +23,9 @@ public class EquipRandomItem : MonoBehaviour
 		int i = Random.Range(0, list.Count);
 		var template = list[i];
 		// The item's ID here is its index in the first database.
-		var ing = new InvGameItem(i, template);
-		ing.quality = (InvGameItem.Quality) Random.Range(0, qualityMax);
-		ing.itemLevel = NGUITools.RandomRange(template.minItemLevel, template.maxItemLevel);
-		equipment.Equip(ing);
+		var item = new InvGameItem(i, template);
+		item.quality = (InvGameItem.Quality) Random.Range(0, qualityMax);
+		item.itemLevel = NGUITools.RandomRange(template.minItemLevel, template.maxItemLevel);
+		equipment.Equip(item);
 	}
 }

@@ -256,7 +256,7 @@ namespace UnityEngine
         {
             object w = c.waitingFor;
             if (w == null) return false;
-            if (w is WaitForSeconds ws) return Time.time + 1e-4f < c.resumeAt;
+            if (w is WaitForSeconds) return Time.time + 1e-4f < c.resumeAt;
             if (w is AsyncOperation op) return !op.isDone;
             if (w is WWW www) { www.Wait(); return false; }
             return false;
